@@ -1,0 +1,214 @@
+using System.IO;
+using System.Security.Cryptography;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+
+/// <summary>
+/// Downloads a URL through a coroutine and caches the bytes on disk. The key is the URL hash plus
+/// the version, so changing the version forces a new download.
+/// </summary>
+public class AISWWW
+{
+		private static string PathOfCache = null;
+
+		string m_url;
+		string m_version;
+		byte[] m_formData;
+		Dictionary<string, string> m_headers = new Dictionary<string, string> ();
+
+		public AISWWW (string url, byte[] data, Dictionary<string, string> headers, string version = "1")
+		{
+				// Every constructor ensures the cache folder exists before any request can read or
+				// write it.
+				CreateCacheDirectoryIfNotExit ();
+
+				m_url = url;
+				m_version = version;
+				m_formData = data;
+				m_headers = headers;
+		}
+
+		public AISWWW (string url, string version = "1")
+		{
+				CreateCacheDirectoryIfNotExit ();
+		
+				m_url = url;
+				m_version = version;
+				m_formData = null;
+				m_headers = null;
+		}
+
+		public AISWWW (string url, WWWForm form, string version = "1")
+		{
+				CreateCacheDirectoryIfNotExit ();
+	
+				m_url = url;
+				m_version = version;
+				m_formData = form.data;
+				m_headers = null;
+		}
+
+		public AISWWW (string url, WWWForm form, Dictionary<string, string> headers, string version = "1")
+		{
+				CreateCacheDirectoryIfNotExit ();
+
+				m_url = url;
+				m_version = version;
+				m_formData = form.data;
+				m_headers = headers;
+		}
+
+		public static string GetPathOfCache ()
+		{
+				CreateCacheDirectoryIfNotExit ();
+				return PathOfCache;
+		}
+
+		/// <summary>
+		/// Runs only once per session; after that the cached path is reused without checking the
+		/// folder again.
+		/// </summary>
+		private static void CreateCacheDirectoryIfNotExit ()
+		{
+				if (string.IsNullOrEmpty (PathOfCache)) {
+						PathOfCache = Application.persistentDataPath + "/AISWWWCache/";
+						if (!Directory.Exists (PathOfCache)) {
+								Directory.CreateDirectory (PathOfCache);
+						}
+				}
+		}
+
+		public delegate void OnLoaded ();
+
+		/// <summary>
+		/// The result properties are filled only when onLoaded is not null. On a cache hit the
+		/// callback runs before Load returns, because the coroutine finishes before its first
+		/// yield.
+		/// </summary>
+		public void Load (OnLoaded onLoaded)
+		{
+				#region COROUTINE
+	
+				AISWWWRoutines.Instance.Process (this, (m_error, m_bytes) => {
+						if (onLoaded != null) {
+								if (!string.IsNullOrEmpty (m_error)) {
+										error = m_error;
+										text = null;
+										bytes = null;
+								} else {
+										error = null;
+										bytes = m_bytes;
+										// The bytes are always decoded as UTF-8, even when the
+										// content is binary.
+										text = Encoding.UTF8.GetString (bytes);
+								}
+								onLoaded ();
+						}
+				});
+
+				#endregion
+		}
+
+		#region COROUTINE
+		
+		public float progress {
+				get;
+				private set;
+		}
+	
+		public string error {
+				get;
+				private set;
+		}
+
+		public string text {
+				get;
+				private set;
+		}
+
+		public byte[] bytes {
+				get;
+				private set;
+		}
+
+		#endregion
+		
+		public class AISWWWRoutines : MonoBehaviour
+		{
+				#region COROUTINE
+					
+				private static AISWWWRoutines m_instance;
+
+				public static AISWWWRoutines Instance {
+						get {
+								if (m_instance == null) {
+										GameObject go = new GameObject ("AISWWWRoutines");
+										m_instance = go.AddComponent<AISWWWRoutines> ();
+										// Kept across scene loads so running downloads are not
+										// stopped by a scene change.
+										DontDestroyOnLoad (go);
+								}
+								return m_instance;
+						}
+				}
+
+				public delegate void OnProcessDone (string error, byte[] bytes);
+
+				public void Process (AISWWW www, OnProcessDone onProcessDone)
+				{
+						StartCoroutine (ProcessRoutine (www, onProcessDone));
+				}
+
+				IEnumerator ProcessRoutine (AISWWW www, OnProcessDone onProcessDone)
+				{
+					
+						#region Create Acccess To Cache
+						int id = www.m_url.GetHashCode ();
+						// Example: a URL with hash 12345 and version "2" is stored as "12345_2".
+						// Older versions stay on disk, since nothing here deletes them.
+						var fileName = PathOfCache + id + "_" + www.m_version;
+						if (File.Exists (fileName)) {
+								var data = File.ReadAllBytes (fileName);
+								// A cache hit skips the network, and progress is never updated.
+								onProcessDone (null, data);
+
+								yield break;
+						}
+						#endregion
+
+						WWW m_www = null;
+						if (www.m_headers == null && www.m_formData == null) {
+								m_www = new WWW (www.m_url);
+						} else if (www.m_headers == null && www.m_formData != null) {
+								m_www = new WWW (www.m_url, www.m_formData);
+						} else if (www.m_headers != null && www.m_formData != null) {
+								m_www = new WWW (www.m_url, www.m_formData, www.m_headers);
+						}
+
+						while (!m_www.isDone) {
+								www.progress = m_www.progress;
+								yield return null;
+						}
+
+						if (!string.IsNullOrEmpty (m_www.error)) {
+								// Failed responses are never written to the cache.
+								onProcessDone (m_www.error, null);
+						} else {
+								#region CACHE
+
+								onProcessDone (null, m_www.bytes);
+				
+				
+								// Written after the callback returns, so if the callback throws,
+								// the file is not cached.
+								File.WriteAllBytes (fileName, m_www.bytes);
+				
+								#endregion
+						}
+				}
+		
+				#endregion
+		}
+}

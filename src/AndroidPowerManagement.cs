@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class AndroidPowerManagement : MonoBehaviour {
+
+	void Start () 
+	{
+	}
+	
+	void Update ()
+	{
+	
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CFX_AutodestructWhenNoChildren : MonoBehaviour
+{
+	void Update()
+	{
+		// Checked every frame, so an object that starts with no children is destroyed at once.
+		if (transform.GetChildCount() == 0) Destroy(gameObject);
+	}
+}

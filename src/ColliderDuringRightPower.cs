@@ -1,0 +1,11 @@
+using UnityEngine;
+
+
+public class ColliderDuringRightPower : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+}

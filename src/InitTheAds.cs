@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class InitTheAds : MonoBehaviour
+{
+
+    public static bool IsInitCompleted = false;
+
+    void Awake()
+    { 
+    }
+
+    void Start()
+    {
+    }
+
+}

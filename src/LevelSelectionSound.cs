@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LevelSelectionSound : MonoBehaviour
+{
+	// Use this for initialization
+		void Start ()
+		{
+		if(NewSplash.IsSoundOn)
+		{
+			AudioListener.volume=1;
+		}
+		else if (!NewSplash.IsSoundOn)
+		{
+				AudioListener.volume=0;
+		}
+		}
+}

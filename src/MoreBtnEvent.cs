@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class MoreBtnEvent : MonoBehaviour
+{
+	void OnMouseUpAsButton()
+	{
+		if (PRIDALIN.InputX.enabled)
+		{
+		}
+	}
+}

@@ -1,0 +1,157 @@
+using UnityEngine;
+using System.Collections;
+
+namespace PRIDALIN.Button
+{
+	public class PRIDALINButton : MonoBehaviour 
+	{
+		public void Awake() {
+			trans = transform;
+			initialScale = trans.localScale;
+		}
+
+		#region actions
+		public void OnMouseDown()
+		{
+			if (!InputX.enabled) return;
+
+			wasDown = true;
+			StartCoroutine(MouseDown());
+
+			if (triggerOn == TriggerOn.Down)
+			{
+				CancelInvoke();
+				Invoke("FireEvent", EventDelay);
+			}
+		}
+
+		void OnMouseExit()
+		{
+			if (!InputX.enabled) return;
+
+			if (wasDown)
+			{
+				wasDown = false;
+				StopAllCoroutines();
+				StartCoroutine(MouseUp());
+			}
+		}
+
+		public void OnMouseUp()
+		{
+			if (!InputX.enabled) return;
+
+			if (wasDown)
+			{
+				wasDown = false;
+				StopAllCoroutines();
+				StartCoroutine(MouseUp());
+			}
+		}
+	
+		public void OnMouseUpAsButton()
+		{
+			if (!InputX.enabled) return;
+
+			if (triggerOn != TriggerOn.Click) return;
+	
+			CancelInvoke();
+			Invoke("FireEvent", EventDelay);
+		}
+
+		#endregion
+
+		public void FireEvent() 
+		{
+			if (action != null)
+				action ();
+			else if (action1 != null)
+				action1 (actionIntArg);
+			else if (action2 != null)
+				action2 (actionStrArg);
+			else if (argType == ARGTYPE.Integer)
+				reference.SendMessage (method, actionIntArg);
+			else
+				reference.SendMessage (method, actionStrArg);
+		}
+
+		[HideInInspector]
+		public int actionIntArg;
+		[HideInInspector]
+		public string actionStrArg = string.Empty;
+		[HideInInspector]
+		public string actionSourceName;
+
+		[HideInInspector]
+		public ARGTYPE argType;
+
+		private System.Action<int> action1;
+		private System.Action<string> action2;
+		private System.Action action;
+
+		public void SetAction(System.Action a){
+			action = a;
+		}
+
+		public void SetAction(System.Action<int> a){
+			action1 = a;
+		}
+
+		public void SetAction(System.Action<string> a){
+			action2 = a;
+		}
+
+
+		public enum ARGTYPE
+		{
+			Integer,
+			String,
+		}
+
+		public enum TriggerOn
+		{
+			Down,
+			Click,
+		}
+
+		public GameObject EventObject;
+	
+		[HideInInspector]
+		public Transform trans;
+		[SerializeField] [HideInInspector]
+		public MonoBehaviour reference;
+		[HideInInspector]
+		public string method;
+		public TriggerOn triggerOn;
+	
+		[HideInInspector]
+		public Vector3 initialScale;
+		public float targetScale;
+	
+		public float EventDelay;
+		bool wasDown;
+		float timer;
+	
+		private IEnumerator MouseDown()
+		{
+			for (timer = 1; timer < targetScale; )
+			{
+				trans.localScale = initialScale * timer;
+				timer += Time.deltaTime * (targetScale * 4);
+				yield return 0;
+			}
+		}
+
+		private IEnumerator MouseUp()
+		{
+			for (; timer > 1; )
+			{
+				trans.localScale = initialScale * timer;
+				timer -= Time.deltaTime * targetScale * 4;
+				yield return 0;
+			}
+			trans.localScale = initialScale;
+		}
+	}
+
+}

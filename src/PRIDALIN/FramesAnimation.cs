@@ -1,0 +1,111 @@
+using UnityEngine;
+
+namespace PRIDALIN
+{
+		/// <summary>
+		/// Cycles the textures through the renderer's material using Invoke. textureArray must not
+		/// be empty, because index 0 is read as soon as playback starts.
+		/// </summary>
+		public class FramesAnimation : MonoBehaviour
+		{
+				public enum AnimationState
+				{
+						NONE,
+						PLAYING,
+						PAUSED
+				}
+		
+				public Texture2D[] textureArray;
+				public Renderer rendererDelegate;
+		
+				public bool doLoopAnimation;
+				public bool useSharedMaterial = true;
+			
+				[HideInInspector]
+				public AnimationState currentAnimationState;
+		
+				private float idealFrameRate = 0.0416666675f;//1f/24f;
+				private int indexOfTexture;
+				private float delayBetweenAnimation;
+		
+				public float SpeedMultiplier = 1f; // default the value is 1
+				public float delayBetweenLoop;
+				
+				private void AnimationProcess ()
+				{
+						SetTextureOfIndex ();
+			
+						indexOfTexture ++;
+				
+						// Without looping, the index returns to 0 but the state stays PLAYING, so
+						// StartAnimation does nothing until StopAnimation is called.
+						if (indexOfTexture == textureArray.Length) {
+								//reset
+								indexOfTexture = 0;
+					
+								if (doLoopAnimation) {
+										Invoke ("AnimationProcess", delayBetweenAnimation + delayBetweenLoop);
+								}
+					
+						} else {
+								Invoke ("AnimationProcess", delayBetweenAnimation);
+						}
+				}
+		
+				public void StartAnimation ()
+				{
+						if (currentAnimationState == AnimationState.NONE) {
+								RevertToInitialState ();
+								// The delay grows with the frame count. Example: 24 frames at
+								// SpeedMultiplier 1 gives 1 second per step; a multiplier of 2
+								// halves it.
+								delayBetweenAnimation = idealFrameRate * textureArray.Length / SpeedMultiplier;
+								currentAnimationState = AnimationState.PLAYING;
+								Invoke ("AnimationProcess", delayBetweenAnimation);
+						}
+				}
+		
+				public void PauseAnimation ()
+				{
+						if (currentAnimationState == AnimationState.PLAYING) {
+								CancelInvoke ("AnimationProcess");
+								currentAnimationState = AnimationState.PAUSED;
+						}
+				}
+		
+				public void ResumeAnimation ()
+				{
+						if (currentAnimationState == AnimationState.PAUSED && !IsInvoking ("AnimationProcess")) {
+								// Resuming waits a full delay again; the time already spent in the
+								// paused step is not kept.
+								Invoke ("AnimationProcess", delayBetweenAnimation);
+								currentAnimationState = AnimationState.PLAYING;
+						}
+				}
+		
+				public void StopAnimation ()
+				{
+						if (currentAnimationState != AnimationState.NONE) {
+								CancelInvoke ("AnimationProcess");
+								currentAnimationState = AnimationState.NONE;
+						}
+				}
+		
+				public void RevertToInitialState ()
+				{
+						indexOfTexture = 0;
+						SetTextureOfIndex ();
+				}
+		
+				private void SetTextureOfIndex ()
+				{
+						// A shared material changes every renderer that uses it; .material gives
+						// this renderer its own copy.
+						if (useSharedMaterial) {
+								rendererDelegate.sharedMaterial.mainTexture = textureArray [indexOfTexture];
+						} else {
+								rendererDelegate.material.mainTexture = textureArray [indexOfTexture];
+						}
+				}
+		}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty base that serves as the type constraint for PRIDALINSingleton.
+/// </summary>
+public class PRIDALINMonoBehaviourBase : MonoBehaviour
+{
+}

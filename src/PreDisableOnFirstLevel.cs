@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class PreDisableOnFirstLevel : MonoBehaviour {
+
+    public int CurrnetLevelNo;
+
+	void Start () {
+	
+	}
+
+    void Update()
+    {
+        CurrnetLevelNo = TouchToKill.currentLevelNo2;
+
+        if (CurrnetLevelNo == 1)
+        {
+            if (this.gameObject.activeSelf)
+            {
+                this.gameObject.SetActive(false);
+            }
+        }
+        else
+        {
+            if (!this.gameObject.activeSelf)
+            {
+                this.gameObject.SetActive(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ShowFullScreenAds : MonoBehaviour
+{
+
+    void Start()
+    {
+    }
+
+}

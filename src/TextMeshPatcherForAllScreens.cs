@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TextMeshPatcherForAllScreens : MonoBehaviour {
+	 
+
+    float IdealScreenWeight = 2000;
+
+   
+}
