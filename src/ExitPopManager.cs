@@ -69,6 +69,6 @@ public class ExitPopManager : MonoBehaviour {
 
 	public void BackToGame ()
 	{
-		Invoke("SetSplashScreen", 0.3f);
+		Invoke("DisableTransBG", 0.3f);
 	}
 }

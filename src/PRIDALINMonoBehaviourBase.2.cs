@@ -3,6 +3,6 @@ using UnityEngine;
 /// <summary>
 /// Empty base that serves as the type constraint for PRIDALINSingleton.
 /// </summary>
-public class PRIDALINMonoBehaviourBase : MonoBehaviour
+public partial class PRIDALINMonoBehaviourBase : MonoBehaviour
 {
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 //PRIDALIN_MonobehaviourBase
-public class PRIDALINMonoBehaviourBase : MonoBehaviour {
+public partial class PRIDALINMonoBehaviourBase : MonoBehaviour {
     /// <summary>
     /// For Getting gameobject
     /// </summary>

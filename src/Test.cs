@@ -1,4 +1,5 @@
 using UnityEngine;
+using Prefs = PRIDALIN.PlayerPrefsX;
 
 public class Test : MonoBehaviour
 {	

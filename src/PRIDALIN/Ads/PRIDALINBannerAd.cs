@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace PRIDALIN.Ads
+{
+	// The in-house banner: the Renderer on its own object, shown in place of the AdMob banner.
+	public class PRIDALINBannerAd : PRIDALINSingleton<PRIDALINBannerAd>
+	{
+		public bool isVisible;
+
+		public bool readyToShow {
+			get {
+				Renderer bannerRenderer = GetComponent<Renderer> ();
+				return bannerRenderer != null && bannerRenderer.sharedMaterial != null && bannerRenderer.sharedMaterial.mainTexture != null;
+			}
+		}
+
+		public void ShowPRIDALINBanner (bool show)
+		{
+			Renderer bannerRenderer = GetComponent<Renderer> ();
+			if (bannerRenderer != null) {
+				bannerRenderer.enabled = show;
+			}
+			isVisible = show;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace PRIDALIN.Ads
+{
+	// Marks a camera whose viewport is lifted above the banner while it shows.
+	public class ViewportChangeTarget : MonoBehaviour
+	{
+	}
+}

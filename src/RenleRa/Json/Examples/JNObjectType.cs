@@ -1,0 +1,8 @@
+namespace RenleRa.Json.Examples
+{
+		//kind of object a sample model stands for
+		public enum JNObjectType
+		{
+				BaseClass
+		}
+}

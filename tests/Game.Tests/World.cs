@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	// Base of every test: a new world, and small builders that play the scene's part.
+	public abstract class World
+	{
+		protected World ()
+		{
+			Engine.Reset ();
+		}
+
+		protected static GameObject Obj (string name, Transform parent = null, bool active = true)
+		{
+			var go = new GameObject (name);
+			if (parent != null)
+				go.transform.parent = parent;
+			go.SetActive (active);
+			return go;
+		}
+
+		protected static T Add<T> (string name, Transform parent = null) where T : Component
+		{
+			return Obj (name, parent).AddComponent<T> ();
+		}
+
+		// A cube with a renderer and a box collider, as a clickable button would be.
+		protected static GameObject Button (string name, Vector3 position, Transform parent = null)
+		{
+			GameObject go = GameObject.CreatePrimitive (PrimitiveType.Cube);
+			go.name = name;
+			go.transform.parent = parent;
+			go.transform.position = position;
+			return go;
+		}
+
+		protected static Camera MainCamera ()
+		{
+			Camera cam = Add<Camera> ("Main Camera");
+			cam.tag = "MainCamera";
+			cam.transform.position = new Vector3 (0, 0, -10);
+			return cam;
+		}
+
+		protected static void Scene (Action build)
+		{
+			Engine.Build (build);
+		}
+	}
+}
