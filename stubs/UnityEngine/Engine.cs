@@ -36,6 +36,10 @@ namespace UnityEngine
 		// unless one is given (pass the old one to play a restart that keeps PlayerPrefs).
 		public static void Reset (string dataPath = null)
 		{
+			foreach (GameObject go in objects) {
+				go.destroyed = true;
+				go.components.ForEach (c => c.destroyed = true);
+			}
 			objects.Clear ();
 			destroyQueue.Clear ();
 			invokers.Clear ();
@@ -153,15 +157,12 @@ namespace UnityEngine
 					StartIfDue (b);
 					Call (b, "Update", null, false);
 				}
-			foreach (MonoBehaviour b in invokers.ToArray ()) {
-				foreach (var inv in b.invokes.Where (i => i.Value <= Time.time + 1e-5f).ToArray ()) {
-					b.invokes.Remove (inv);
-					if (!b.destroyed)
-						Call (b, inv.Key, null, false);
-				}
-				if (b.invokes.Count == 0)
-					invokers.Remove (b);
-			}
+			// Due invokes run in the order of their due times, across behaviours, as in Unity.
+			var due = invokers.ToArray ().SelectMany (b => b.invokes.Where (i => i.Value <= Time.time + 1e-5f).Select (i => (b, i))).OrderBy (d => d.i.Value).ToList ();
+			foreach (var (b, inv) in due)
+				if (b.invokes.Remove (inv) && !b.destroyed)
+					Call (b, inv.Key, null, false);
+			invokers.RemoveWhere (b => b.invokes.Count == 0);
 			foreach (Coroutine co in coroutines.ToArray ())
 				if (co.Ready)
 					co.Step ();

@@ -12,6 +12,7 @@ namespace Game.Tests
 		protected World ()
 		{
 			Engine.Reset ();
+			PRIDALIN.InputX.enabled = true;
 		}
 
 		protected static GameObject Obj (string name, Transform parent = null, bool active = true)
@@ -49,6 +50,14 @@ namespace Game.Tests
 		protected static void Scene (Action build)
 		{
 			Engine.Build (build);
+		}
+
+		// Registers the build order (0 first scene, 1 home, 2 level selection, 3 play area); null builds nothing.
+		protected static void Scenes (params Action[] builders)
+		{
+			string[] names = { "First", "#1SplashScreen", "#2LevelSelection", "PlayArea" };
+			for (int i = 0; i < names.Length; i++)
+				Engine.RegisterScene (names [i], i < builders.Length && builders [i] != null ? builders [i] : () => { });
 		}
 	}
 }

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Linq;
+using PRIDALIN;
+using PRIDALIN.Ads;
+using UnityEngine;
+using Xunit;
+using AT = PRIDALIN.Ads.BannerAdData.AdTypes;
+using IT = PRIDALIN.Ads.InterstitialAdData.AdTypes;
+
+namespace Game.Tests
+{
+	public class AdsTests : World
+	{
+		PRIDALINAdmanager Ads { get { return PRIDALINAdmanager.Instance; } }
+
+		static int Count (string log)
+		{
+			return Engine.Logs.Count (l => l.Contains (log));
+		}
+
+		// A fresh launch (statics as a new process has them) with an InitTheAds scene; one frame runs its Start.
+		static Camera Boot (AT banner, int rate = 30000, bool first = false, IT inter = IT.AdmobOnly, string data = null, Action extra = null)
+		{
+			Engine.Reset (data);
+			GoogleMobileAd.Reset ();
+			InitTheAds.IsInitCompleted = false;
+			PRIDALINAdmanager.IsAdmobBannerLoaded = false;
+			Camera cam = null;
+			Scene (() => {
+				cam = MainCamera ();
+				cam.gameObject.AddComponent<ViewportChangeTarget> ();
+				var init = Add<InitTheAds> ("Ads");
+				init.bannerAdData = new BannerAdData { adType = banner };
+				init.interstitialAdData = new InterstitialAdData { refreshRate = rate, loadFirstTime = first, AdType = inter };
+				if (extra != null)
+					extra ();
+			});
+			Engine.Step ();
+			return cam;
+		}
+
+		[Fact]
+		public void Job34_Ads_BannerOnLoad_ShowHide_MutedInterstitial ()
+		{
+			float during = -1;
+			Camera cam = Boot (AT.AdmobOnly, extra: () => GoogleMobileAd.addEventListener ("on_interstitial_ad_closed", e => during = AudioListener.volume));
+			Ads.CameraViewPort = 0.1f;
+			Assert.True (InitTheAds.IsInitCompleted && Ads.IsInitDone && GoogleMobileAd.IsInited);
+			Assert.Equal ("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX", GoogleMobileAd.BannersUnitID);
+			Assert.Equal ("ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY", GoogleMobileAd.InterstisialsUnitID);
+			Engine.Step ();
+			Assert.True (PRIDALINAdmanager.IsAdmobBannerLoaded);
+			Assert.Equal (1, Count ("showing banner 1 (SMART_BANNER, LowerCenter)"));
+			Assert.Equal (0.1f, cam.rect.y);
+			Ads.ShowAds (false);
+			Assert.Equal (1, Count ("hiding banner 1"));
+			Assert.Equal (0f, cam.rect.y);
+			Ads.ShowAds (true);
+			Assert.Equal (2, Count ("showing banner 1"));
+			Ads.HideBannerAd ();
+			Assert.Equal (2, Count ("hiding banner 1"));
+			Assert.Equal (0f, cam.rect.y);
+			Ads.ShowBannerAd ();
+			Assert.Equal (3, Count ("showing banner 1"));
+			Assert.Equal (0.1f, cam.rect.y);
+			AudioListener.volume = 0.7f;
+			Ads.ShowInterstitial ();
+			Assert.Equal (1, GoogleMobileAd.InterstitialsShown);
+			Assert.Equal (0f, during);
+			Assert.Equal (0.7f, AudioListener.volume);
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
+		public void Ads_Interstitial_LoadFirstTime_RefreshRate_NegativeRateUnthrottled ()
+		{
+			Boot (AT.AdmobOnly, 1000, true);
+			Engine.Step ();
+			Ads.ShowInterstitial ();
+			Assert.Equal (0, GoogleMobileAd.InterstitialsShown);
+			Ads.ShowInterstitial ();
+			Assert.Equal (1, GoogleMobileAd.InterstitialsShown);
+			Engine.Run (0.5f);
+			Ads.ShowInterstitial ();
+			Assert.Equal (1, GoogleMobileAd.InterstitialsShown);
+			Engine.Run (0.6f);
+			Ads.ShowInterstitial ();
+			Assert.Equal (2, GoogleMobileAd.InterstitialsShown);
+			Boot (AT.AdmobOnly, -60000);
+			Engine.Step ();
+			Ads.ShowInterstitial ();
+			Engine.Step ();
+			Ads.ShowInterstitial ();
+			Assert.Equal (2, GoogleMobileAd.InterstitialsShown);
+		}
+
+		[Fact]
+		public void Ads_LoadFailure_FallsBackToInHouseBannerAndInterstitial ()
+		{
+			Renderer banner = null, inter = null, more = null;
+			Boot (AT.Both, inter: IT.IncentPRIDALIN, extra: () => {
+				banner = Button ("Banner", Vector3.zero).GetComponent<Renderer> ();
+				banner.enabled = false;
+				banner.gameObject.AddComponent<PRIDALINBannerAd> ();
+				inter = Button ("Inter", Vector3.zero).GetComponent<Renderer> ();
+				inter.enabled = false;
+				inter.gameObject.AddComponent<PRIDALINInterstitialAd> ();
+				more = Button ("More", Vector3.right * 3).GetComponent<Renderer> ();
+			});
+			GoogleMobileAd.LoadsFail = true;
+			MoreButtonManager.instance.SetMoreButton (more);
+			Engine.Step ();
+			Assert.False (PRIDALINAdmanager.IsAdmobBannerLoaded);
+			Assert.True (banner.enabled && PRIDALINBannerAd.Instance.isVisible);
+			Assert.Equal (1, Count ("Changing : Main Camera"));
+			Ads.ShowInterstitial ();
+			Assert.Equal (0, GoogleMobileAd.InterstitialsShown);
+			Assert.True (inter.enabled);
+			Assert.False (banner.enabled);
+			Assert.False (more.GetComponent<Collider> ().enabled);
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
+		public void Ads_RemovedFlag_HonouredNowAndAtNextInit ()
+		{
+			Boot (AT.AdmobOnly);
+			Engine.Step ();
+			Ads.SetAdIsRemoved ();
+			Ads.ShowInterstitial ();
+			Ads.ShowBannerAd ();
+			Assert.Equal (0, GoogleMobileAd.InterstitialsShown);
+			Assert.Equal (1, Count ("showing banner 1"));
+			Boot (AT.AdmobOnly, data: Engine.DataPath);
+			Engine.Step ();
+			Assert.True (Ads.IsInitDone && Ads.IsAdRemoved);
+			Assert.False (GoogleMobileAd.IsInited);
+			Ads.ShowInterstitial ();
+			Ads.ShowAds (true);
+			Ads.ShowBannerAd ();
+			Assert.Equal (0, GoogleMobileAd.InterstitialsShown);
+			Assert.Equal (0, Count ("GoogleMobileAdBanner"));
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
+		public void Ads_UnityAds_ReturnsEarly_LaterInitRunsFullSetup ()
+		{
+			Boot (AT.UnityAds);
+			Engine.Step ();
+			Assert.False (Ads.IsInitDone);
+			Assert.False (GoogleMobileAd.IsInited);
+			Ads.ShowAds (true);
+			Ads.ShowBannerAd ();
+			Assert.Equal (0, Count ("GoogleMobileAdBanner"));
+			Ads.Init (new BannerAdData (), new InterstitialAdData ());
+			Engine.Step ();
+			Assert.True (Ads.IsInitDone && GoogleMobileAd.IsInited && PRIDALINAdmanager.IsAdmobBannerLoaded);
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
+		public void Ads_SettingsResource_SetsIdsAndTopBanner ()
+		{
+			string dir = Path.Combine (Path.GetTempPath (), "res-" + Guid.NewGuid ().ToString ("N"));
+			Directory.CreateDirectory (dir);
+			string json = "{\"Android_BannerLocation\":1,\"Android_BannerID\":\"B1\",\"Android_IntertitialID\":\"I1\"}";
+			File.WriteAllText (Path.Combine (dir, "AdMobSettings.txt"), json.EncodeBase64String ().EncodeBase64String ());
+			try {
+				Engine.ResourcesPath = dir;
+				Boot (AT.AdmobOnly);
+				Engine.Step ();
+			} finally {
+				Engine.ResourcesPath = "Resources";
+				Directory.Delete (dir, true);
+			}
+			Assert.Equal ("B1", GoogleMobileAd.BannersUnitID);
+			Assert.Equal ("B1\n\nI1", Ads.AdmobIDsToString ());
+			Assert.Equal (1, Count ("showing banner 1 (SMART_BANNER, UpperCenter)"));
+		}
+	}
+}
