@@ -11,14 +11,8 @@ namespace UnityEngine
 	{
 		None,
 		Escape,
-		Space,
-		Return,
-		Backspace,
 		A,
-		S,
-		D,
-		W,
-		Mouse0
+		S
 	}
 
 	public enum TouchPhase
@@ -78,14 +72,6 @@ namespace UnityEngine
 		DontRequireReceiver
 	}
 
-	public enum RuntimePlatform
-	{
-		Android,
-		IPhonePlayer,
-		WindowsEditor,
-		LinuxPlayer
-	}
-
 	[AttributeUsage (AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute
 	{
@@ -113,8 +99,6 @@ namespace UnityEngine
 		public static int frameCount { get; internal set; }
 
 		public static float realtimeSinceStartup { get { return time; } }
-
-		public static float timeScale = 1f;
 	}
 
 	public static class Screen
@@ -133,10 +117,6 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; }
 
 		public static string persistentDataPath { get { Directory.CreateDirectory (Engine.DataPath); return Engine.DataPath; } }
-
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-
-		public static bool isEditor { get { return false; } }
 
 		public static void LoadLevel (int index)
 		{
@@ -183,29 +163,16 @@ namespace UnityEngine
 				Console.WriteLine (s);
 		}
 
-		public static void LogWarning (object message)
-		{
-			Log (message);
-		}
-
 		public static void LogError (object message)
 		{
 			Engine.Errors.Add (message == null ? "Null" : message.ToString ());
 			Log (message);
 		}
 
-		public static void LogException (Exception e)
-		{
-			LogError (e);
-		}
-
 		public static void DrawLine (Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f)
 		{
 		}
 
-		public static void DrawRay (Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f)
-		{
-		}
 	}
 
 	public struct Touch
@@ -290,6 +257,5 @@ namespace UnityEngine
 			return touchList [index];
 		}
 
-		public static bool multiTouchEnabled = true;
 	}
 }

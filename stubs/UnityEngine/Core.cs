@@ -62,11 +62,6 @@ namespace UnityEngine
 				Engine.destroyQueue.Add (new KeyValuePair<Object, float> (obj, Time.time + t));
 		}
 
-		public static void DestroyImmediate (Object obj)
-		{
-			Engine.DestroyNow (obj);
-		}
-
 		public static void DontDestroyOnLoad (Object obj)
 		{
 			GameObject go = obj is Component ? ((Component)obj).gameObject : obj as GameObject;
@@ -82,11 +77,6 @@ namespace UnityEngine
 		public static T[] FindObjectsOfType<T> () where T : Object
 		{
 			return FindObjectsOfType (typeof(T)).Cast<T> ().ToArray ();
-		}
-
-		public static Object FindObjectOfType (Type t)
-		{
-			return FindObjectsOfType (t).FirstOrDefault ();
 		}
 
 		public static Object[] FindObjectsOfType (Type t)
@@ -111,7 +101,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component> ();
 		internal bool keep, activeSelfFlag = true;
 		public string tag = "Untagged";
-		public int layer;
 		public Transform transform { get; private set; }
 
 		public GameObject () : this ("New Game Object")
@@ -167,11 +156,6 @@ namespace UnityEngine
 		public Component GetComponent (Type t)
 		{
 			return components.FirstOrDefault (c => !c.destroyed && t.IsInstanceOfType (c));
-		}
-
-		public Component GetComponent (string type)
-		{
-			return components.FirstOrDefault (c => !c.destroyed && c.GetType ().Name == type);
 		}
 
 		public T[] GetComponents<T> () where T : class
@@ -299,11 +283,6 @@ namespace UnityEngine
 			return owner.GetComponent (t);
 		}
 
-		public Component GetComponent (string type)
-		{
-			return owner.GetComponent (type);
-		}
-
 		public T[] GetComponents<T> () where T : class
 		{
 			return owner.GetComponents<T> ();
@@ -379,8 +358,6 @@ namespace UnityEngine
 		internal bool started;
 		internal readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>> ();
 
-		public bool useGUILayout = true;
-
 		public static void print (object message)
 		{
 			Debug.Log (message);
@@ -442,10 +419,6 @@ namespace UnityEngine
 	}
 
 	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public sealed class WaitForFixedUpdate : YieldInstruction
 	{
 	}
 
@@ -536,9 +509,5 @@ namespace UnityEngine
 		public float progress { get; internal set; }
 
 		public bool isDone { get; internal set; }
-
-		public bool allowSceneActivation = true;
-
-		public int priority;
 	}
 }

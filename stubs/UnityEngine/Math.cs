@@ -18,28 +18,11 @@ namespace UnityEngine
 
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 
-		public static Vector2 one { get { return new Vector2 (1, 1); } }
-
-		public static Vector2 up { get { return new Vector2 (0, 1); } }
-
-		public static Vector2 right { get { return new Vector2 (1, 0); } }
-
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
 
 		public float sqrMagnitude { get { return x * x + y * y; } }
 
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-
-		public static float Distance (Vector2 a, Vector2 b)
-		{
-			return (a - b).magnitude;
-		}
-
-		public static Vector2 Lerp (Vector2 a, Vector2 b, float t)
-		{
-			t = Mathf.Clamp01 (t);
-			return a + (b - a) * t;
-		}
 
 		public static Vector2 operator + (Vector2 a, Vector2 b)
 		{
@@ -133,33 +116,15 @@ namespace UnityEngine
 
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
 
-		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
-
 		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
 
-		public static Vector3 left { get { return new Vector3 (-1, 0, 0); } }
-
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
-
-		public static Vector3 back { get { return new Vector3 (0, 0, -1); } }
 
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-
-		public void Normalize ()
-		{
-			this = normalized;
-		}
-
-		public void Set (float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-		}
 
 		public static float Distance (Vector3 a, Vector3 b)
 		{
@@ -417,25 +382,6 @@ namespace UnityEngine
 			return f < min ? min : f > max ? max : f;
 		}
 
-		public static float Lerp (float a, float b, float t)
-		{
-			return a + (b - a) * Clamp01 (t);
-		}
-
-		public static float Min (float a, float b)
-		{
-			return Math.Min (a, b);
-		}
-
-		public static float Max (float a, float b)
-		{
-			return Math.Max (a, b);
-		}
-
-		public static float Sqrt (float f)
-		{
-			return (float)Math.Sqrt (f);
-		}
 	}
 
 	public static class Random
@@ -452,7 +398,6 @@ namespace UnityEngine
 			return min + (float)rng.NextDouble () * (max - min);
 		}
 
-		public static float value { get { return (float)rng.NextDouble (); } }
 	}
 
 	public struct Color
@@ -477,11 +422,7 @@ namespace UnityEngine
 
 		public static Color red { get { return new Color (1, 0, 0, 1); } }
 
-		public static Color green { get { return new Color (0, 1, 0, 1); } }
-
 		public static Color yellow { get { return new Color (1, 0.92156863f, 0.015686275f, 1); } }
-
-		public static Color clear { get { return new Color (0, 0, 0, 0); } }
 
 		public static Color Lerp (Color a, Color b, float t)
 		{

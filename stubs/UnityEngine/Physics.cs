@@ -13,8 +13,6 @@ namespace UnityEngine
 
 		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
 
-		public Rigidbody attachedRigidbody { get { return GetComponent<Rigidbody> (); } }
-
 		public virtual Bounds bounds { get { return new Bounds (transform.position, transform.lossyScale); } }
 
 		internal bool Live { get { return enabledFlag && !destroyed && gameObject.activeInHierarchy; } }
@@ -32,23 +30,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-
-		public override Bounds bounds {
-			get { return new Bounds (transform.TransformPoint (center), Vector3.one * 2f * radius * Math.Abs (transform.lossyScale.x)); }
-		}
-	}
-
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
 
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-
-		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
 
 		public float distance { get; internal set; }
 
@@ -83,11 +69,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
-		{
-			return Raycast (new Ray (origin, direction), out hit, maxDistance);
-		}
-
 		public static Collider[] OverlapSphere (Vector3 position, float radius)
 		{
 			return Colliders ().Where (c => {
@@ -103,9 +84,7 @@ namespace UnityEngine
 		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f, depth;
 		public bool orthographic;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-		public Color backgroundColor;
 		public Rect rect = new Rect (0, 0, 1, 1);
-		public int cullingMask = -1;
 
 		public static Camera main {
 			get { return allCameras.FirstOrDefault (c => c.tag == "MainCamera"); }

@@ -24,7 +24,7 @@ namespace UnityEngine
 			set { SetParent (value, true); }
 		}
 
-		public void SetParent (Transform p, bool worldPositionStays = true)
+		void SetParent (Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position;
 			Quaternion rot = rotation;
@@ -58,11 +58,6 @@ namespace UnityEngine
 		public Transform FindChild (string n)
 		{
 			return children.FirstOrDefault (c => c.name == n);
-		}
-
-		public Transform Find (string n)
-		{
-			return FindChild (n);
 		}
 
 		public IEnumerator GetEnumerator ()
@@ -100,7 +95,6 @@ namespace UnityEngine
 
 		public Vector3 forward {
 			get { return rotation * Vector3.forward; }
-			set { rotation = Quaternion.LookRotation (value); }
 		}
 
 		public Vector3 TransformPoint (Vector3 p)
@@ -146,15 +140,6 @@ namespace UnityEngine
 			Rotate (new Vector3 (x, y, z), relativeTo);
 		}
 
-		public void Rotate (Vector3 axis, float angle, Space relativeTo = Space.Self)
-		{
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * q;
-			else
-				rotation = q * rotation;
-		}
-
 		public void RotateAround (Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis (angle, axis);
@@ -162,14 +147,5 @@ namespace UnityEngine
 			rotation = q * rotation;
 		}
 
-		public void LookAt (Vector3 worldPosition)
-		{
-			rotation = Quaternion.LookRotation (worldPosition - position);
-		}
-
-		public void LookAt (Transform target)
-		{
-			LookAt (target.position);
-		}
 	}
 }
