@@ -2,13 +2,12 @@
 // reference, with their public fields wired. The main camera looks down on the ground (y = 0), where
 // the zombies walk from the spawn points (z = 4.5) towards the house (z = -4); the HUD and the
 // screens lie on the plane y = 2, nearer the camera; the power items sit on the ground at the right.
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using static Scenes;
 
 public static class PlayArea
 {
-	public static readonly Dictionary<string, GameObject> All = new Dictionary<string, GameObject> ();
 	public static Camera Cam;
 	public static TouchToKill Center;
 	public static GameObject[] Zombies;
@@ -17,41 +16,14 @@ public static class PlayArea
 	public static GameObject[] Lives;
 	public static LevelFinishTracking Controller;
 
-	public static GameObject Get (string name)
-	{
-		return All [name];
-	}
-
-	// Build order: placeholders for scenes 0-2 (so that going home loads something), then this one.
-	public static void Register ()
-	{
-		foreach (string name in new[] { "First", "#1SplashScreen", "#2LevelSelection" })
-			Engine.RegisterScene (name, () => { });
-		Engine.RegisterScene ("PlayArea", Build);
-	}
-
-	static GameObject O (string name, GameObject parent, float x, float y, float z, bool cube = false, bool active = true)
-	{
-		GameObject go = cube ? GameObject.CreatePrimitive (PrimitiveType.Cube) : new GameObject ();
-		go.name = name;
-		if (parent != null)
-			go.transform.parent = parent.transform;
-		go.transform.localPosition = new Vector3 (x, y, z);
-		go.SetActive (active);
-		All [name] = go;
-		return go;
-	}
-
 	static TextMesh Text (string name, GameObject parent, float x, float z)
 	{
-		return O (name, parent, x, 0, z).AddComponent<TextMesh> ();
+		return Label (name, parent, x, 0, z);
 	}
 
 	static GameObject Button (string name, GameObject parent, float x, float z)
 	{
-		GameObject go = O (name, parent, x, 0, z, true);
-		go.AddComponent<ClickAnimation> ();
-		return go;
+		return Scenes.Button (name, parent, x, 0, z);
 	}
 
 	static GameObject Blinking (string name, GameObject parent)
@@ -60,11 +32,6 @@ public static class PlayArea
 		go.AddComponent<Renderer> ();
 		go.AddComponent<LevelTextBlinking> ();
 		return go;
-	}
-
-	static AudioClip Clip (string name)
-	{
-		return new AudioClip { name = name };
 	}
 
 	static GameObject Trigger (string name, float x, float z, float width, float depth)
@@ -77,7 +44,6 @@ public static class PlayArea
 
 	public static void Build ()
 	{
-		All.Clear ();
 		GameObject camera = O ("Main Camera", null, 0, 10, 0);
 		camera.tag = "MainCamera";
 		camera.transform.rotation = Quaternion.Euler (90, 0, 0);
@@ -243,6 +209,7 @@ public static class PlayArea
 		PauseScreen = O ("PauseScreen", hud, 0, 0, 0, active: false);
 		LevelComplete = O ("LevelComplete", hud, 0, 0, 0, active: false);
 		LevelFailed = O ("LevelFailed", hud, 0, 0, 0, active: false);
+		Screens.AddRange (new[] { PauseScreen, LevelComplete, LevelFailed });
 
 		var pss = PauseScreen.AddComponent<PauseScrrenScript> ();
 		pss.ControllerCam = controller;

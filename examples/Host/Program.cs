@@ -1,22 +1,31 @@
-// Plays Unity's part for the play area: loads the scene for the level named by the first argument,
-// runs frames at 60 per second and reads commands from standard input:
+// Plays Unity's part for the game's build order (Scenes): with no argument it starts at scene 0,
+// which goes on to the home screen; with a level name (Level1 to Level60) it starts in the play
+// area on that level. It runs frames at 60 per second and reads commands from standard input:
 //   tap NAME | key NAME | wait SECONDS | show | quit
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
 static class Program
 {
-	static void Main (string[] args)
+	static int Main (string[] args)
 	{
+		if (args.Length > 1 || (args.Length == 1 && !Regex.IsMatch (args [0], "^Level([1-9]|[1-5][0-9]|60)$"))) {
+			Console.Error.WriteLine ("usage: Host [Level1 .. Level60]   (no argument: start at the first scene)");
+			return 2;
+		}
 		Engine.Reset (Engine.DataPath);
-		PlaySelectedLevel.LevelToPlay2 = args.Length > 0 ? args [0] : "Level1";
 		Engine.Echo = true;
-		PlayArea.Register ();
-		Engine.LoadScene ("PlayArea");
+		Scenes.Register ();
+		if (args.Length == 1) {
+			PlaySelectedLevel.LevelToPlay2 = args [0];
+			Engine.LoadScene ("PlayArea");
+		} else
+			Engine.LoadScene (0);
 		var lines = new BlockingCollection<string> ();
 		new Thread (() => {
 			string l;
@@ -59,16 +68,28 @@ static class Program
 				hold--;
 			Thread.Sleep (16);
 		}
+		return 0;
 	}
 
 	static void Show ()
 	{
-		Console.WriteLine ("-- t=" + Time.time.ToString ("0.00", CultureInfo.InvariantCulture) + " s");
+		Console.WriteLine ("-- " + Application.loadedLevelName + ", t=" + Time.time.ToString ("0.00", CultureInfo.InvariantCulture) + " s");
 		foreach (TextMesh t in UnityEngine.Object.FindObjectsOfType<TextMesh> ())
-			Console.WriteLine ("  " + t.name + ": " + t.text);
-		var screens = new[] { PlayArea.PauseScreen, PlayArea.LevelComplete, PlayArea.LevelFailed }.Where (s => s.activeInHierarchy);
-		Console.WriteLine ("  screens: " + (screens.Any () ? string.Join (", ", screens.Select (s => s.name)) : "none") + "; lives: " + PlayArea.Lives.Count (l => l.activeSelf));
-		foreach (GameObject z in PlayArea.Zombies.Concat (new[] { PlayArea.Civilian }))
-			Console.WriteLine ("  " + z.name + (z.activeInHierarchy ? " at " + z.transform.position : " (not in play)"));
+			if (t.text != "" && t.transform.parent?.GetComponent<LevelClickAnimation> () == null)
+				Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", "\\n"));
+		var screens = Scenes.Screens.Where (s => s != null && s.activeInHierarchy).Select (s => s.name).ToList ();
+		GameObject ad;
+		if (Scenes.All.TryGetValue ("PRIDALINInterstitial", out ad) && ad != null && ad.GetComponent<Renderer> ().enabled)
+			screens.Add (ad.name);
+		Console.WriteLine ("  screens: " + (screens.Any () ? string.Join (", ", screens) : "none"));
+		if (Application.loadedLevel == 1)
+			Console.WriteLine ("  main screen at " + Scenes.Get ("MainScreen").transform.position + ", shop screen at " + Scenes.Get ("ShopScreen").transform.position);
+		else if (Application.loadedLevel == 2)
+			Console.WriteLine ("  page " + (LevelSwicher.index2 + 1) + "; unlocked: " + string.Join (", ", Enumerable.Range (1, 60).Select (i => Scenes.Get ("Level" + i)).Where (b => !b.GetComponent<Renderer> ().enabled).Select (b => b.name)));
+		else if (Application.loadedLevel == 3) {
+			Console.WriteLine ("  lives: " + PlayArea.Lives.Count (l => l.activeSelf));
+			foreach (GameObject z in PlayArea.Zombies.Concat (new[] { PlayArea.Civilian }))
+				Console.WriteLine ("  " + z.name + (z.activeInHierarchy ? " at " + z.transform.position : " (not in play)"));
+		}
 	}
 }

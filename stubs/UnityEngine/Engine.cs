@@ -251,7 +251,7 @@ namespace UnityEngine
 			PointerDown (ScreenPoint (go));
 		}
 
-		// Where the object's collider shows on screen, through the first camera whose ray picks it.
+		// Where the object's collider shows on screen, through the first camera that shows it and whose ray picks it.
 		public static Vector2 ScreenPoint (GameObject go)
 		{
 			Collider col = go.GetComponent<Collider> ();
@@ -259,7 +259,8 @@ namespace UnityEngine
 			foreach (Camera cam in Cameras ()) {
 				Vector3 s = cam.WorldToScreenPoint (p);
 				RaycastHit hit;
-				if (s.z > 0 && Physics.Raycast (cam.ScreenPointToRay (s), out hit) && hit.collider.gameObject == go)
+				bool onScreen = s.z > 0 && s.x >= 0 && s.y >= 0 && s.x <= Screen.width && s.y <= Screen.height;
+				if (onScreen && Physics.Raycast (cam.ScreenPointToRay (s), out hit) && hit.collider.gameObject == go)
 					return s;
 			}
 			return Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint (p) : Vector2.zero;

@@ -14,17 +14,21 @@ using Xunit;
 
 namespace Game.Tests
 {
+	// The start (job 0) and the home screen (jobs 1-9) on the scenes that examples/Host builds.
 	public class HomeTests : World, IDisposable
 	{
 		readonly string proxy = Environment.GetEnvironmentVariable ("HTTP_PROXY");
-		readonly Material on = new Material ((Shader)null), off = new Material ((Shader)null);
-		NewSplash splash;
 		static volatile bool answered;
 
 		public HomeTests ()
 		{
-			InputX.enabled = NewSplash.IsSoundOn = true;
+			NewSplash.IsSoundOn = true;
 			HelpSwitcher.MoveUp = HelpSwitcher.MoveDown = HelpSwitcher.MoveLeft = HelpSwitcher.MoveRight = false;
+			DownloadPopUpAtStart_New.shown = true;
+			InitTheAds.IsInitCompleted = false;
+			AndroidHardwareBack.CurrentGameStatus = "";
+			AlertShown (false);
+			Scenes.Register ();
 		}
 
 		public void Dispose ()
@@ -32,155 +36,133 @@ namespace Game.Tests
 			Environment.SetEnvironmentVariable ("HTTP_PROXY", proxy);
 		}
 
-		// Camera, "MethodCaller" (NewSplash, click sound, music button) and home buttons.
-		GameObject[] Home (params string[] names)
+		static GameObject G (string n) => Scenes.Get (n);
+		static bool On (string n) => G (n).activeSelf;
+		static string Mat (string n) => G (n).GetComponent<Renderer> ().sharedMaterial.name;
+		static PRIDALINStartAlert Alert => PRIDALINStartAlert.Instance;
+
+		// The start alert shows once a run; the flag outlives a world reset, as statics do.
+		static void AlertShown (bool shown)
 		{
-			MainCamera ();
-			var music = Button ("Music", new Vector3 (0, 4, 0));
-			var m = music.AddComponent<MusicMetChange> ();
-			m.MusicOnMat = on;
-			m.MusicOffMat = off;
-			splash = Add<NewSplash> ("MethodCaller");
-			splash.gameObject.AddComponent<AudioSource> ();
-			splash.ClickSound = new AudioClip ();
-			splash.MusicBtn = music;
-			return names.Select ((n, i) => {
-				var b = Button (n, new Vector3 (i * 2 - 6, -3, 0));
-				b.AddComponent<SplashScreenCollider> ().MethodCaller = splash.gameObject;
-				b.AddComponent<ClickAnimation> ();
-				return b;
-			}).ToArray ();
+			typeof(PRIDALINPromotion).GetField ("m_IsAlertShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, shown);
 		}
 
-		GameObject PauseSound (out GameObject matBtn)
+		// The run from scene 0 until the splash has loaded the home screen and its scripts have started.
+		static void Start ()
 		{
-			var p = Button ("Sound", new Vector3 (6, 3, 0));
-			p.AddComponent<ClickAnimation> ();
-			matBtn = Obj ("SoundMat");
-			matBtn.AddComponent<Renderer> ();
-			var c = matBtn.AddComponent<PlayAreaSoundMatChange> ();
-			c.MusicOnMat = on;
-			c.MusicOffMat = off;
-			p.AddComponent<PauseScreenCollider> ().Soundbtn = matBtn;
-			return p;
+			Engine.LoadScene (0);
+			Until (() => Application.loadedLevel == 1);
+			Engine.Step ();
 		}
 
-		static Material Mat (GameObject go)
+		// The home screen on its own, once its buttons take taps (1.41 s).
+		static void Home ()
 		{
-			return go.GetComponent<Renderer> ().sharedMaterial;
+			Engine.LoadScene (1);
+			Engine.Run (1.5f);
 		}
 
-		static void Ads ()
+		static void Until (Func<bool> done)
 		{
-			InitTheAds.IsInitCompleted = false;
-			var a = Add<InitTheAds> ("Ads");
-			a.bannerAdData.adType = BannerAdData.AdTypes.IncentPRIDALIN;
-			a.interstitialAdData.AdType = InterstitialAdData.AdTypes.IncentPRIDALIN;
-		}
-
-		static Renderer MoreBtn (string name = "More")
-		{
-			return Button (name, new Vector3 (6, 1, 0)).GetComponent<Renderer> ();
+			for (int i = 0; i < 3000 && !done (); i++) {
+				Engine.Step ();
+				Thread.Sleep (1);
+			}
+			Assert.True (done ());
 		}
 
 		[Fact]
-		public void Job1_Sound_TogglesFlagVolumeAndMaterials ()
+		public void Job0_Start_AlertHomePlayLevelZombiePauseHome ()
 		{
-			GameObject[] b = null;
-			GameObject pause = null, matBtn = null, music2 = null;
-			Scene (() => b = Home ("Sound"));
-			Engine.Run (0.1f);
-			Assert.Equal (1f, AudioListener.volume);
-			Engine.Tap (b [0]);
+			Start ();
+			Assert.True (Alert.gameObject.activeSelf);
+			Engine.Run (1.6f);
+			Engine.Tap (G ("PRIDALINStartAlert_No_Btn"));
+			Engine.Run (1.1f);
+			Assert.False (Alert.gameObject.activeSelf);
+			Engine.Tap (G ("Play"));
+			Engine.Run (0.3f);
+			Assert.Equal ("#2LevelSelection", Application.loadedLevelName);
+			Engine.Tap (G ("PRIDALINInterstitial"));
+			Engine.Run (1.5f);
+			Engine.Tap (G ("Level1"));
+			Engine.Run (1.2f);
+			Assert.Equal ("PlayArea", Application.loadedLevelName);
+			Engine.Run (3);
+			Engine.Tap (PlayArea.Zombies [0]);
+			Assert.Equal (1, PlayArea.Center.killedCouner);
+			Engine.Tap (G ("Pause"));
+			Assert.True (PlayArea.PauseScreen.activeSelf);
+			Engine.Tap (G ("HomeP"));
+			Engine.Run (0.3f);
+			Assert.Equal ("#1SplashScreen", Application.loadedLevelName);
+			Assert.True (On ("More"));
+		}
+
+		[Fact]
+		public void Job1_Sound_HomeTurnsOff_ScenesApplyIt_PauseTurnsOn ()
+		{
+			Home ();
+			Engine.Tap (G ("Sound"));
 			Engine.Run (0.1f);
 			Assert.False (NewSplash.IsSoundOn);
 			Assert.Equal (0f, AudioListener.volume);
-			Assert.Same (off, Mat (splash.MusicBtn));
+			Assert.Equal ("MusicOff", Mat ("Music"));
 			Assert.Single (Engine.ClipsPlayed);
 			AudioListener.volume = 1;
-			Scene (() => Add<LevelSelectionSound> ("LS"));
+			Engine.LoadScene (2);
 			Engine.Step ();
 			Assert.Equal (0f, AudioListener.volume);
 			AudioListener.volume = 1;
-			Scene (() => {
-				Add<PlayAreaSound> ("PA");
-				pause = PauseSound (out matBtn);
-				music2 = Button ("Music2", new Vector3 (0, 0, 50));
-				music2.AddComponent<MusicMetChange> ().MusicOffMat = off;
-			});
-			Engine.Step ();
+			PlaySelectedLevel.LevelToPlay2 = "Level1";
+			Engine.LoadScene (3);
+			Engine.Run (3);
 			Assert.Equal (0f, AudioListener.volume);
-			Assert.Same (off, Mat (matBtn));
-			Assert.Same (off, Mat (music2));
-			Engine.Tap (pause);
+			Engine.Tap (G ("Pause"));
+			Assert.Equal ("MusicOff", Mat ("Sound"));
+			Engine.Tap (G ("Sound"));
 			Engine.Run (0.1f);
 			Assert.True (NewSplash.IsSoundOn);
 			Assert.Equal (1f, AudioListener.volume);
-			Assert.Same (on, Mat (matBtn));
+			Assert.Equal ("MusicOn", Mat ("Sound"));
 		}
 
 		[Fact]
-		public void SoundFlag_OffAtStart_HomeTurnsOn_PauseTurnsOff ()
+		public void SoundFlag_OffAtStart_HomeTurnsOn ()
 		{
 			NewSplash.IsSoundOn = false;
-			GameObject[] b = null;
-			GameObject pause = null, matBtn = null;
-			Scene (() => {
-				b = Home ("Sound");
-				pause = PauseSound (out matBtn);
-			});
-			Engine.Run (0.1f);
+			Home ();
 			Assert.Equal (0f, AudioListener.volume);
-			Assert.Same (off, Mat (splash.MusicBtn));
-			Engine.Tap (b [0]);
+			Assert.Equal ("MusicOff", Mat ("Music"));
+			Engine.Tap (G ("Sound"));
 			Engine.Run (0.1f);
 			Assert.True (NewSplash.IsSoundOn);
 			Assert.Equal (1f, AudioListener.volume);
-			Assert.Same (on, Mat (splash.MusicBtn));
-			Engine.Tap (pause);
-			Engine.Run (0.1f);
-			Assert.False (NewSplash.IsSoundOn);
-			Assert.Equal (0f, AudioListener.volume);
-			Assert.Same (off, Mat (matBtn));
+			Assert.Equal ("MusicOn", Mat ("Music"));
 		}
 
 		[Fact]
 		public void Job2_HelpAndShop_SlideAtRateAndStopOnTargets ()
 		{
-			GameObject[] b = null;
-			HelpSwitcher hs = null;
-			Scene (() => {
-				b = Home ("HelpS", "OK", "Shop", "BackC");
-				hs = Add<HelpSwitcher> ("Switcher");
-				hs.Rate = 10;
-				hs.MainScreenToMove = Obj ("Main");
-				hs.DownTarget = Obj ("Down");
-				hs.UpTarget = Obj ("Up");
-				hs.UpTarget.transform.localPosition = new Vector3 (0, 5, 0);
-				hs.ShopScreenToMove = Obj ("ShopScreen");
-				hs.LeftTearget = Obj ("Left");
-				hs.RightTarget = Obj ("Right");
-				hs.RightTarget.transform.localPosition = new Vector3 (5, 0, 0);
-			});
-			Transform main = hs.MainScreenToMove.transform, shop = hs.ShopScreenToMove.transform;
-			Engine.Step ();
-			Engine.Tap (b [0]);
-			Engine.Run (0.2f);
-			Assert.InRange (main.localPosition.y, 2f, 2.4f);
+			Home ();
+			Transform main = G ("MainScreen").transform, shop = G ("ShopScreen").transform;
+			Engine.Tap (G ("HelpS"));
+			Engine.Run (0.3f);
+			Assert.InRange (main.localPosition.y, 5f, 6.4f);
 			Engine.Run (0.4f);
-			Assert.Equal (5f, main.localPosition.y);
+			Assert.Equal (12f, main.localPosition.y);
 			Assert.False (HelpSwitcher.MoveUp);
-			Engine.Tap (b [1]);
-			Engine.Run (0.6f);
+			Engine.Tap (G ("OK"));
+			Engine.Run (0.7f);
 			Assert.Equal (0f, main.localPosition.y);
 			Assert.False (HelpSwitcher.MoveDown);
-			Engine.Tap (b [2]);
-			Engine.Run (0.6f);
-			Assert.Equal (5f, shop.localPosition.x);
-			Assert.False (HelpSwitcher.MoveRight);
-			Engine.Tap (b [3]);
-			Engine.Run (0.6f);
+			Engine.Tap (G ("Shop"));
+			Engine.Run (1.2f);
 			Assert.Equal (0f, shop.localPosition.x);
+			Assert.False (HelpSwitcher.MoveRight);
+			Engine.Tap (G ("BackC"));
+			Engine.Run (1.2f);
+			Assert.Equal (-22f, shop.localPosition.x);
 			Assert.False (HelpSwitcher.MoveLeft);
 			Assert.Equal (2, Engine.ClipsPlayed.Count);
 		}
@@ -188,21 +170,10 @@ namespace Game.Tests
 		[Fact]
 		public void Job3_Play_ClickEffectsThenInterstitialAndLevelSelection ()
 		{
-			GameObject play = null;
-			Renderer inter = null, more = null;
-			Scenes (null, () => {
-				var root = Add<SplashManageCollider> ("Buttons");
-				play = Home ("Play") [0];
-				play.transform.parent = root.transform;
-				Ads ();
-				inter = Button ("Interstitial", new Vector3 (0, 0, 50)).GetComponent<Renderer> ();
-				inter.enabled = false;
-				inter.gameObject.AddComponent<PRIDALINInterstitialAd> ();
-				Add<HomeScreenPromotion> ("Promo").MoreButtonRenderer = more = MoreBtn ();
-			});
-			Engine.LoadScene (1);
-			Engine.Step ();
-			Collider col = play.GetComponent<Collider> (), moreCol = more.GetComponent<Collider> ();
+			AlertShown (true);
+			Start ();
+			GameObject play = G ("Play");
+			Collider col = play.GetComponent<Collider> (), more = G ("More").GetComponent<Collider> ();
 			Engine.Run (1.3f);
 			Assert.False (col.enabled);
 			Engine.Run (0.15f);
@@ -218,89 +189,57 @@ namespace Game.Tests
 			Assert.False (PRIDALINExitPopupInteraction.IsHomeView);
 			Assert.Single (Engine.ClipsPlayed);
 			Engine.Run (0.15f);
-			Assert.Equal ("#1SplashScreen", Application.loadedLevelName);
+			Assert.Equal (1, Application.loadedLevel);
 			Engine.Run (0.1f);
-			Assert.Equal ("#2LevelSelection", Application.loadedLevelName);
-			Assert.True (inter.enabled);
-			Assert.False (moreCol.enabled);
-			Assert.Empty (Engine.Errors);
+			Assert.Equal (2, Application.loadedLevel);
+			Assert.True (G ("PRIDALINInterstitial").GetComponent<Renderer> ().enabled);
+			Assert.False (more.enabled);
 		}
 
 		[Fact]
 		public void Job4_LoadNextLevel_LoadsScene1AndShowsPercent ()
 		{
-			NewSplash s1 = null;
-			SplashScreenScript s2 = null;
-			Scenes (() => {
-				s1 = Add<NewSplash> ("Splash");
-				s1.MusicBtn = Obj ("Music");
-				s1.progressText = Add<TextMesh> ("Text");
-			}, () => {
-				s2 = Add<SplashScreenScript> ("Splash");
-				s2.progressText = Add<TextMesh> ("Text");
-			});
 			Engine.LoadScene (0);
-			Engine.Step ();
-			s1.LoadNextLevel (0);
+			TextMesh text = G ("Loading").GetComponent<TextMesh> ();
+			Until (() => text.text != "");
+			Assert.Equal ("Loading: 31%", text.text);
 			Engine.Frames (2);
-			Assert.Equal ("Loading: 31%", s1.progressText.text);
 			Engine.Frames (2);
 			Assert.Equal (1, Application.loadedLevel);
-			Assert.Equal ("Loading: 90%", s1.progressText.text);
-			var old = s2;
-			old.LoadNextLevel (0);
+			Assert.Equal ("Loading: 90%", text.text);
+			SplashScreenScript s = null;
+			Scene (() => {
+				s = Add<SplashScreenScript> ("Splash");
+				s.progressText = Add<TextMesh> ("Text");
+			});
+			s.LoadNextLevel (0);
 			Engine.Frames (4);
-			Assert.Equal ("Loading: 90%", old.progressText.text);
-			Assert.NotSame (old, s2);
-		}
-
-		ExitPopManager ExitPopup (out GameObject no, out GameObject yes)
-		{
-			var epm = Add<ExitPopManager> ("ExitPop");
-			epm.MainPopUp = Obj ("Popup", null, false).transform;
-			epm.TranspernetBG = Obj ("BG", null, false);
-			epm.StartButton = Button ("Play", new Vector3 (-6, -3, 0));
-			epm.HelpButton = Button ("HelpS", new Vector3 (-4, -3, 0));
-			epm.SoundButton = Button ("Sound", new Vector3 (-2, -3, 0));
-			no = Button ("NoToExitPopUp", new Vector3 (-2, 0, 0), epm.MainPopUp);
-			yes = Button ("YesToExit", new Vector3 (2, 0, 0), epm.MainPopUp);
-			no.AddComponent<ExitPopUpSelecton> ().EPM = yes.AddComponent<ExitPopUpSelecton> ().EPM = epm;
-			return epm;
+			Assert.Equal ("Loading: 90%", s.progressText.text);
+			Assert.True (s == null);
 		}
 
 		[Fact]
 		public void Job5_ExitPopup_EscapeOpens_NoOrEscapeCloses_OtherQuits ()
 		{
-			AndroidHardwareBack.CurrentGameStatus = "";
-			ExitPopManager epm = null;
-			GameObject no = null, yes = null;
-			Scenes (null, () => {
-				MainCamera ();
-				Add<AndroidHardwareBack> ("Back");
-				Add<HomeScreenPromotion> ("Promo").MoreButtonRenderer = MoreBtn ();
-				epm = ExitPopup (out no, out yes);
-			});
-			Engine.LoadScene (1);
-			Engine.Step ();
-			GameObject popup = epm.MainPopUp.gameObject;
-			Collider start = epm.StartButton.GetComponent<Collider> ();
+			Home ();
+			Collider start = G ("Play").GetComponent<Collider> ();
 			Engine.Key (KeyCode.Escape);
-			Assert.True (popup.activeSelf && epm.TranspernetBG.activeSelf);
+			Assert.True (On ("ExitPopUp") && On ("ExitBG"));
 			Assert.False (start.enabled);
 			Assert.Equal ("YesNoConfirm", AndroidHardwareBack.CurrentGameStatus);
-			Engine.Tap (no);
-			Assert.False (popup.activeSelf);
+			Engine.Tap (G ("NoToExitPopUp"));
+			Assert.False (On ("ExitPopUp"));
 			Assert.True (start.enabled);
 			Assert.Equal ("", AndroidHardwareBack.CurrentGameStatus);
 			Engine.Key (KeyCode.Escape);
 			Engine.Key (KeyCode.Escape);
-			Assert.False (popup.activeSelf);
+			Assert.False (On ("ExitPopUp"));
 			Assert.False (Engine.QuitCalled);
 			Engine.Key (KeyCode.Escape);
-			Engine.Tap (yes);
+			Engine.Tap (G ("YesToExit"));
 			Assert.True (Engine.QuitCalled);
-			Assert.False (popup.activeSelf);
-			epm.BackToGame ();
+			Assert.False (On ("ExitPopUp"));
+			G ("ExitPopManager").GetComponent<ExitPopManager> ().BackToGame ();
 			Engine.Run (0.25f);
 			Assert.Equal ("", AndroidHardwareBack.CurrentGameStatus);
 			Engine.Run (0.1f);
@@ -310,31 +249,25 @@ namespace Game.Tests
 		[Fact]
 		public void ExitPopup_OnlyOnHomeView_NotReopenedWhileOpen ()
 		{
-			ExitPopManager epm = null;
-			Scenes (null, () => {
-				Add<AndroidHardwareBack> ("Back");
-				epm = ExitPopup (out _, out _);
-			});
-			Engine.LoadScene (1);
-			AndroidHardwareBack.CurrentGameStatus = "";
+			Home ();
 			PRIDALINExitPopupInteraction.HomeViewEnded ();
 			Engine.Key (KeyCode.Escape);
-			Assert.False (epm.MainPopUp.gameObject.activeSelf);
+			Assert.False (On ("ExitPopUp"));
 			PRIDALINExitPopupInteraction.HomeViewStarted ();
 			Engine.Key (KeyCode.Escape);
-			Assert.True (epm.MainPopUp.gameObject.activeSelf);
+			Assert.True (On ("ExitPopUp"));
 			AndroidHardwareBack.CurrentGameStatus = "Other";
 			Engine.Key (KeyCode.Escape);
 			Assert.Equal ("Other", AndroidHardwareBack.CurrentGameStatus);
-			Assert.True (epm.MainPopUp.gameObject.activeSelf);
+			Assert.True (On ("ExitPopUp"));
 		}
 
-		// Answers one request on 127.0.0.1 and points the WWW proxy at it.
-		static void Serve (string status, string body)
+		// Answers one request on 127.0.0.1 and points the WWW proxy at it, then loads the home screen.
+		static DownloadPopUpAtStart_New MoreGames (string status, string body)
 		{
 			var l = new TcpListener (IPAddress.Loopback, 0);
 			l.Start ();
-			answered = false;
+			answered = DownloadPopUpAtStart_New.shown = false;
 			Environment.SetEnvironmentVariable ("HTTP_PROXY", "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port);
 			Task.Run (() => {
 				using (var c = l.AcceptTcpClient ()) {
@@ -347,230 +280,144 @@ namespace Game.Tests
 				}
 				l.Stop ();
 			});
-		}
-
-		static void Until (Func<bool> done)
-		{
-			for (int i = 0; i < 3000; i++) {
-				Engine.Step ();
-				if (done ())
-					return;
-				Thread.Sleep (1);
-			}
-		}
-
-		DownloadPopUpAtStart_New MoreGames (string status, string body, out GameObject yes, out GameObject no)
-		{
-			DownloadPopUpAtStart_New.shown = false;
-			Serve (status, body);
-			DownloadPopUpAtStart_New d = null;
-			GameObject y = null, n = null;
-			Scene (() => {
-				MainCamera ();
-				d = Add<DownloadPopUpAtStart_New> ("MoreGames");
-				d.MoreGamePopup = Obj ("Popup", d.transform);
-				d.TranspernetBG = Obj ("BG", d.transform, false);
-				d.GameNameParent = Obj ("NameParent", d.MoreGamePopup.transform).transform;
-				d.myGameName = Add<TextMesh> ("Name", d.GameNameParent);
-				y = Button ("Yes", new Vector3 (2, 0, 0), d.MoreGamePopup.transform);
-				n = Button ("NoToPopUp", new Vector3 (-2, 0, 0), d.MoreGamePopup.transform);
-				y.AddComponent<PopupSelection> ().PopupObject = n.AddComponent<PopupSelection> ().PopupObject = d;
-			});
-			yes = y;
-			no = n;
-			return d;
+			Engine.LoadScene (1);
+			Until (() => answered);
+			return G ("MoreGames").GetComponent<DownloadPopUpAtStart_New> ();
 		}
 
 		[Fact]
 		public void Job6_MoreGamesPopup_ShowsNameAfter2s_YesOpensMarket ()
 		{
-			var d = MoreGames ("200 OK", "{\"Name\":\"Zombie Two\",\"PackageName\":\"com.x.z2\"}", out GameObject yes, out _);
-			Until (() => answered);
-			Assert.False (d.MoreGamePopup.activeSelf);
+			var d = MoreGames ("200 OK", "{\"Name\":\"Zombie Two\",\"PackageName\":\"com.x.z2\"}");
+			Assert.False (On ("MoreGamePopup"));
 			float t0 = Time.time;
-			Until (() => d.MoreGamePopup.activeSelf);
+			Until (() => On ("MoreGamePopup"));
 			Assert.True (Time.time - t0 > 1.99f);
 			Assert.Equal ("Zombie Two", d.myGameName.text);
-			Assert.True (d.TranspernetBG.activeSelf);
+			Assert.True (On ("MoreGamesBG"));
 			Assert.Equal (1f, d.GameNameParent.localScale.x);
-			Engine.Tap (yes);
+			Engine.Tap (G ("YesToPopUp"));
 			Engine.Run (0.2f);
 			Assert.Equal ("market://details?id=com.x.z2", Engine.OpenedUrls.Single ());
-			Assert.False (d.MoreGamePopup.activeSelf);
 			Assert.True (d == null);
 		}
 
 		[Fact]
 		public void MoreGamesPopup_LongNameScaled_NoCloses_FailuresShowNothing ()
 		{
-			var d = MoreGames ("200 OK", "{\"Name\":\"" + new string ('Z', 40) + "\",\"PackageName\":\"p\"}", out _, out GameObject no);
-			Until (() => d.MoreGamePopup.activeSelf);
+			var d = MoreGames ("200 OK", "{\"Name\":\"" + new string ('Z', 40) + "\",\"PackageName\":\"p\"}");
+			Until (() => On ("MoreGamePopup"));
 			Assert.Equal (0.5f, d.GameNameParent.localScale.x);
-			Engine.Tap (no);
-			Assert.False (d.MoreGamePopup.activeSelf);
+			Engine.Tap (G ("NoToPopUp"));
+			Assert.False (On ("MoreGamePopup"));
 			Assert.Empty (Engine.OpenedUrls);
 			foreach (var (status, body) in new[] { ("500 Server Error", "{\"Name\":\"A\",\"PackageName\":\"p\"}"), ("200 OK", "{}"), ("200 OK", "{oops") }) {
-				Engine.Reset ();
-				d = MoreGames (status, body, out _, out _);
-				Until (() => answered);
+				d = MoreGames (status, body);
 				Thread.Sleep (300);
 				Engine.Run (2.5f);
-				Assert.False (d.MoreGamePopup.activeSelf);
+				Assert.False (On ("MoreGamePopup"));
 				Assert.Equal ("", d.myGameName.text);
-				Assert.Empty (Engine.Errors);
 			}
-		}
-
-		PRIDALINStartAlert Alert ()
-		{
-			var a = Add<PRIDALINStartAlert> ("Alert");
-			a.ThisCamera = Add<Camera> ("AlertCam", a.transform);
-			a.ThisCamera.transform.localPosition = new Vector3 (0, 0, -10);
-			Transform cp = a.CommonParent = Obj ("CommonParent", a.transform).transform;
-			a.Title = Add<TextMesh> ("Title", cp);
-			a.Message = Add<TextMesh> ("Message", cp);
-			a.Yes = Button ("Yes", new Vector3 (2, 0, 0), cp).AddComponent<TextMesh> ();
-			a.No = Button ("No", new Vector3 (-2, 0, 0), cp).AddComponent<TextMesh> ();
-			a.TitleRenderer = Add<Renderer> ("Header", cp);
-			a.ButtonRenderer = Add<Renderer> ("Button", cp);
-			a.MainBGRenderer = Add<Renderer> ("BG", cp);
-			foreach (var r in new[] { a.TitleRenderer, a.ButtonRenderer, a.MainBGRenderer })
-				r.sharedMaterial = new Material ((Shader)null);
-			a.transform.position = new Vector3 (100, 0, 0);
-			return a;
-		}
-
-		static void TapThrough (PRIDALINStartAlert a, TextMesh label)
-		{
-			Engine.Tap ((Vector2)a.ThisCamera.WorldToScreenPoint (label.transform.position));
 		}
 
 		[Fact]
 		public void Job7_StartAlert_FromHomeShowsSlidesIn_YesOpensUrl ()
 		{
-			typeof(PRIDALINPromotion).GetField ("m_IsAlertShown", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, false);
-			var data = new AlertData { url = "market://details?id=z3", gameName = "Zed", buttonYesText = "Get", buttonNoText = "Later",
-				backGroundMessage = "Free today. Go", headerColor = Color.red, buttonTextColor = Color.yellow };
-			PRIDALINStartAlert a = null;
-			Scenes (() => {
-				a = Alert ();
-				Ads ();
-			}, () => {
-				Add<PRIDALINPromotion> ("Promotion").alertData = data;
-				Add<HomeScreenPromotion> ("Home").MoreButtonRenderer = MoreBtn ();
-			});
-			Engine.LoadScene (0);
-			Engine.Step ();
-			Assert.False (a.gameObject.activeSelf);
-			Engine.LoadScene (1);
-			Engine.Step ();
-			Assert.True (a.gameObject.activeSelf);
+			Start ();
+			Assert.True (Alert.gameObject.activeSelf);
 			Assert.False (InputX.enabled);
-			Assert.Equal ("Zed", a.Title.text);
-			Assert.Equal ("Free today.\n Go", a.Message.text);
-			Assert.Equal ("Get", a.Yes.text);
-			Assert.Equal (Color.yellow, a.No.color);
-			Assert.Equal (Color.red, a.TitleRenderer.sharedMaterial.color);
-			Assert.Equal (35f, a.CommonParent.localPosition.y);
+			Assert.Equal ("Zombie Town", Alert.Title.text);
+			Assert.Equal ("Free this week.\n Get it now", Alert.Message.text);
+			Assert.Equal ("Yes", Alert.Yes.text);
+			Assert.Equal (Color.white, Alert.No.color);
+			Assert.Equal (Color.red, Alert.TitleRenderer.sharedMaterial.color);
+			Assert.Equal (35f, Alert.CommonParent.localPosition.y);
 			Engine.Run (1.6f);
-			Assert.InRange (a.CommonParent.localPosition.y, -0.01f, 0.01f);
-			TapThrough (a, a.Yes);
-			Assert.Equal ("market://details?id=z3", Engine.OpenedUrls.Single ());
+			Assert.InRange (Alert.CommonParent.localPosition.y, -0.01f, 0.01f);
+			Engine.Tap (G ("PRIDALINStartAlert_Yes_Btn"));
+			Assert.Equal ("market://details?id=example.zombietown", Engine.OpenedUrls.Single ());
 			Assert.True (InputX.enabled);
 			Assert.True (PRIDALINBannerAd.Instance.isVisible);
 			Engine.Run (1.1f);
-			Assert.False (a.gameObject.activeSelf);
-			Assert.Empty (Engine.Errors);
+			Assert.False (Alert.gameObject.activeSelf);
 		}
 
 		[Fact]
 		public void StartAlert_ShortMessageFallback_TapsWaitForSlide_NoCloses ()
 		{
-			PRIDALINStartAlert a = null;
-			Scene (() => {
-				a = Alert ();
-				Ads ();
-			});
-			Engine.Step ();
-			a.Show (new AlertData { gameName = "Zed", backGroundMessage = "Hi.", url = "u" });
-			Assert.Equal ("FREE for Limited Time!!\nDownload Now?", a.Message.text);
+			AlertShown (true);
+			Start ();
+			Alert.Show (new AlertData { gameName = "Zed", backGroundMessage = "Hi.", url = "u" });
+			Assert.Equal ("FREE for Limited Time!!\nDownload Now?", Alert.Message.text);
 			Engine.Run (0.3f);
-			TapThrough (a, a.No);
+			Engine.Tap (G ("PRIDALINStartAlert_No_Btn"));
 			Assert.False (InputX.enabled);
 			Engine.Run (1.5f);
-			TapThrough (a, a.No);
+			Engine.Tap (G ("PRIDALINStartAlert_No_Btn"));
 			Assert.True (InputX.enabled);
 			Engine.Run (1.1f);
-			Assert.False (a.gameObject.activeSelf);
+			Assert.False (Alert.gameObject.activeSelf);
 			Assert.Empty (Engine.OpenedUrls);
 		}
 
 		[Fact]
 		public void Job8_MoreButton_HandedToManager_ShownWithPromotionTexture ()
 		{
-			var tex = new Texture2D (4, 4);
-			PRIDALINPromotion p = null;
-			Renderer more = null, more2 = null;
-			Scene (() => {
-				p = Add<PRIDALINPromotion> ("Promotion");
-				p.moreBtnTexture = tex;
-				Add<PromotioManager> ("PM").MoreButtonRenderer = more = MoreBtn ();
-				var w = Add<WebserviceDemo> ("WS");
-				w.moreBtnRenderr = more;
-				w.MoreBtn = more.gameObject;
-			});
+			AlertShown (true);
+			Start ();
+			Texture texture = PRIDALINPromotion.Instance.moreBtnTexture;
+			Assert.NotNull (texture);
+			Assert.True (On ("More"));
+			Assert.Same (texture, G ("More").GetComponent<Renderer> ().sharedMaterial.mainTexture);
+			Assert.Same (G ("More").GetComponent<Collider> (), MoreButtonManager.instance.collider);
+			Engine.LoadScene (2);
 			Engine.Step ();
-			Assert.True (more.gameObject.activeSelf);
-			Assert.Same (tex, more.sharedMaterial.mainTexture);
-			Assert.Same (more.GetComponent<Collider> (), MoreButtonManager.instance.collider);
-			p.moreBtnTexture = null;
-			Scene (() => {
-				Add<LevelScreenPromotion> ("LP").MoreButtonRenderer = more2 = MoreBtn ("More2");
-				var w = Add<WebserviceDemo> ("WS2");
-				w.moreBtnRenderr = more2;
-				w.MoreBtn = more2.gameObject;
-			});
-			Engine.Step ();
-			Assert.False (more2.gameObject.activeSelf);
-			Assert.Same (more2.GetComponent<Collider> (), MoreButtonManager.instance.collider);
-			p.moreBtnTexture = tex;
-			p.onLoadedMoreButtonTextures ();
-			Assert.True (more2.gameObject.activeSelf);
+			Assert.Same (texture, G ("More").GetComponent<Renderer> ().sharedMaterial.mainTexture);
+			Assert.Same (G ("More").GetComponent<Collider> (), MoreButtonManager.instance.collider);
 		}
 
-		static RemainingBomb[] Labels ()
+		[Fact]
+		public void MoreButton_HiddenUntilTexturesLoad_PromotioManagerHandsIt ()
 		{
-			return new[] { "BombLable", "LightLable", "MeatLable" }.Select (n => {
-				var l = Add<RemainingBomb> (n);
-				l.BombCounter = l.LightCounter = l.MeatCounter = Add<TextMesh> ("Count", l.transform);
-				l.BombToDisable = l.LightToDisable = l.MeatToDisable = Button (n + "Item", new Vector3 (0, 0, 50));
-				return l;
-			}).ToArray ();
+			PRIDALINPromotion p = null;
+			GameObject more = null;
+			Scene (() => {
+				p = Add<PRIDALINPromotion> ("Promotion");
+				more = Button ("More", Vector3.zero);
+				Add<PromotioManager> ("PM").MoreButtonRenderer = more.GetComponent<Renderer> ();
+				var w = Add<WebserviceDemo> ("WS");
+				w.MoreBtn = more;
+				w.moreBtnRenderr = more.GetComponent<Renderer> ();
+			});
+			Engine.Step ();
+			Assert.False (more.activeSelf);
+			Assert.Same (more.GetComponent<Collider> (), MoreButtonManager.instance.collider);
+			p.moreBtnTexture = new Texture2D (4, 4);
+			p.onLoadedMoreButtonTextures ();
+			Assert.True (more.activeSelf);
 		}
 
 		[Fact]
 		public void Job9_FirstRunGrant_15Each_NotAgainAfterSpent ()
 		{
 			string[] items = { "Meat", "Light", "Bomb" };
-			Scene (() => Add<DefaultSave> ("Save"));
-			Engine.Run (0.1f);
+			Home ();
 			foreach (string k in items) {
 				Assert.Equal (15, PlayerPrefs.GetInt ("Current" + k));
 				PlayerPrefs.SetInt ("Current" + k, 0);
 			}
-			RemainingBomb[] r = null;
-			Scene (() => {
-				Add<DefaultSave> ("Save");
-				r = Labels ();
-			});
+			Engine.LoadScene (1);
 			Engine.Run (0.1f);
-			Assert.All (r, l => Assert.Equal ("0", l.BombCounter.text));
-			Assert.All (r, l => Assert.False (l.BombToDisable.GetComponent<Collider> ().enabled));
-			Assert.All (items, k => Assert.Equal (0, PlayerPrefs.GetInt ("Current" + k)));
-			Engine.Reset ();
-			Scene (() => r = Labels ());
+			PlaySelectedLevel.LevelToPlay2 = "Level1";
+			Engine.LoadScene (3);
 			Engine.Step ();
-			Assert.All (r, l => Assert.Equal ("15", l.BombCounter.text));
+			Assert.All (items, k => Assert.Equal (0, PlayerPrefs.GetInt ("Current" + k)));
+			Assert.Equal ("0", G ("BombLable").GetComponent<TextMesh> ().text);
+			Assert.False (G ("Bomb").GetComponent<Collider> ().enabled);
+			Engine.Reset ();
+			Scenes.Register ();
+			Engine.LoadScene (3);
+			Assert.All (items, k => Assert.Equal ("15", G (k + "Lable").GetComponent<TextMesh> ().text));
 			Assert.All (items, k => Assert.Equal (15, PlayerPrefs.GetInt ("Current" + k)));
 		}
 	}

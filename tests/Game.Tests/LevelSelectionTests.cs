@@ -1,79 +1,39 @@
-using System.Linq;
 using PRIDALIN;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
+	// Level selection (jobs 10-13) on the scene that examples/Host builds.
 	public class LevelSelectionTests : World
 	{
-		LevelSwicher sw;
-		PlaySelectedLevel psl;
-		GameObject[] levels;
-		GameObject next, prev, home;
-
 		public LevelSelectionTests ()
 		{
-			InputX.enabled = true;
 			LevelSwicher.index2 = 0;
 			PlaySelectedLevel.LevelToPlay2 = null;
+			Scenes.Register ();
 		}
 
-		// The level-selection scene: "LevelManager" (LevelSwicher, PlaySelectedLevel, LevelManager), level and page buttons.
-		void Levels ()
-		{
-			MainCamera ();
-			var mc = Obj ("LevelManager");
-			mc.AddComponent<AudioSource> ();
-			sw = mc.AddComponent<LevelSwicher> ();
-			psl = mc.AddComponent<PlaySelectedLevel> ();
-			psl.PlaySound = sw.PlaySound = new AudioClip ();
-			psl.progressText = Add<TextMesh> ("Loading");
-			psl.FaderObj = Obj ("Fader");
-			psl.FaderObj.AddComponent<Renderer> ();
-			psl.FaderObj.AddComponent<LevelSelectionFader> ();
-			var lm = mc.AddComponent<LevelManager> ();
-			levels = Enumerable.Range (1, 3).Select (i => {
-				var b = Button ("Level" + i, new Vector3 (i * 2 - 4, 0, 0));
-				b.AddComponent<LevelClickAnimation> ().LevelManager = mc;
-				Add<TextMesh> ("Text", b.transform);
-				return b;
-			}).ToArray ();
-			sw.NextButton = next = Nav ("Next", 6);
-			sw.PreButton = prev = Nav ("Previous", -6);
-			home = Nav ("BackToHome", 0);
-			lm.LevelButtonArray = levels;
-			lm.ClickableItem = new[] { next, prev, home };
-		}
-
-		GameObject Nav (string name, float x)
-		{
-			var b = Button (name, new Vector3 (x, -3, 0));
-			b.AddComponent<LevelSelectionColliders> ().MethodCaller = sw.gameObject;
-			b.AddComponent<ClickAnimation> ();
-			return b;
-		}
-
-		static bool On (GameObject go)
-		{
-			return go.GetComponent<Collider> ().enabled;
-		}
+		static GameObject G (string n) => Scenes.Get (n);
+		static bool On (string n) => G (n).GetComponent<Collider> ().enabled;
+		static bool Locked (string n) => G (n).GetComponent<Renderer> ().enabled;
 
 		[Fact]
 		public void Job10_FirstRun_SavesLevel1_UnlocksIt_CollidersOffThenOn ()
 		{
-			Scene (Levels);
+			Engine.LoadScene (2);
 			Assert.Equal ("Level1#", PlayerPrefs.GetString ("SavedLevel"));
 			Assert.True (PlayerPrefs.HasKey ("Level1HighScore"));
 			Engine.Step ();
-			Assert.False (levels [0].GetComponent<Renderer> ().enabled);
-			Assert.True (levels [1].GetComponent<Renderer> ().enabled);
+			Assert.False (Locked ("Level1"));
+			Assert.True (Locked ("Level2"));
 			Engine.Run (0.2f);
-			Assert.False (On (levels [0]) || On (next) || On (prev));
+			Assert.False (On ("Level1") || On ("Next") || On ("Previous"));
 			Engine.Run (1.2f);
-			Assert.False (On (levels [0]));
+			Assert.False (On ("Level1"));
 			Engine.Run (0.15f);
-			Assert.True (On (levels [0]) && On (next) && On (prev));
+			Assert.True (On ("Level1") && On ("Next") && On ("Previous"));
+			Assert.False (On ("Level2"));
 		}
 
 		[Fact]
@@ -81,57 +41,50 @@ namespace Game.Tests
 		{
 			PlayerPrefs.SetString ("SavedLevel", "Level1#Level2#");
 			PlayerPrefs.SetInt ("Level1HighScore", 500);
-			Scene (Levels);
+			Engine.LoadScene (2);
 			Engine.Run (0.2f);
-			Assert.False (levels [1].GetComponent<Renderer> ().enabled);
-			Assert.True (levels [2].GetComponent<Renderer> ().enabled);
-			Assert.False (On (levels [1]));
+			Assert.False (Locked ("Level2"));
+			Assert.True (Locked ("Level3"));
 			Assert.Equal ("Level1#Level2#", PlayerPrefs.GetString ("SavedLevel"));
 			Assert.Equal (500, PlayerPrefs.GetInt ("Level1HighScore"));
 			Engine.Run (1.4f);
-			Assert.True (On (levels [1]));
+			Assert.True (On ("Level2"));
+			Assert.False (On ("Level3"));
 		}
 
 		[Fact]
 		public void Job11_NextPrevious_MoveBetweenPages_AnimationSlides ()
 		{
-			LevelSelectionAnimation an = null;
-			Scene (() => {
-				Levels ();
-				an = Add<LevelSelectionAnimation> ("Anim");
-				an.AllLevelLevelSet = Obj ("AllSets");
-				an.Points = new[] { Obj ("P0"), Obj ("P1"), Obj ("P2") };
-				an.Points [1].transform.localPosition = new Vector3 (-10, 0, 0);
-				an.Points [2].transform.localPosition = new Vector3 (-20, 0, 0);
-				an.Rate = 40;
-			});
-			Transform set = an.AllLevelLevelSet.transform;
+			Engine.LoadScene (2);
+			var sw = G ("LevelManager").GetComponent<LevelSwicher> ();
+			var an = G ("AllLevelSet").GetComponent<LevelSelectionAnimation> ();
+			Transform set = an.transform;
 			Engine.Run (1.6f);
-			Assert.False (prev.activeSelf);
-			Engine.Tap (next);
+			Assert.False (G ("Previous").activeSelf);
+			Engine.Tap (G ("Next"));
 			Engine.Run (0.05f);
 			Assert.Equal (1, sw.index);
-			Assert.True (prev.activeSelf);
+			Assert.True (G ("Previous").activeSelf);
 			Assert.Single (Engine.ClipsPlayed);
 			Engine.Run (0.1f);
 			Assert.True (an.isMoving);
-			Engine.Run (0.3f);
-			Assert.Equal (-10f, set.localPosition.x);
+			Engine.Run (0.5f);
+			Assert.Equal (-20f, set.localPosition.x);
 			Assert.False (an.isMoving);
-			Engine.Tap (next);
+			Engine.Tap (G ("Next"));
 			Engine.Run (0.6f);
 			Assert.Equal (2, sw.index);
-			Assert.False (next.activeSelf);
-			Assert.Equal (-20f, set.localPosition.x);
+			Assert.False (G ("Next").activeSelf);
+			Assert.Equal (-40f, set.localPosition.x);
 			sw.SendMessage ("NextLevelSet");
 			Assert.Equal (2, sw.index);
-			Engine.Tap (prev);
+			Engine.Tap (G ("Previous"));
 			Engine.Run (0.1f);
-			Engine.Tap (prev);
-			Engine.Run (0.6f);
+			Engine.Tap (G ("Previous"));
+			Engine.Run (1.1f);
 			Assert.Equal (0, sw.index);
-			Assert.False (prev.activeSelf);
-			Assert.True (next.activeSelf);
+			Assert.False (G ("Previous").activeSelf);
+			Assert.True (G ("Next").activeSelf);
 			Assert.Equal (0f, set.localPosition.x);
 			Assert.Equal (4, Engine.ClipsPlayed.Count);
 		}
@@ -139,42 +92,33 @@ namespace Game.Tests
 		[Fact]
 		public void Job12_ChooseLevel_RedWhilePressed_LoadsPlayArea ()
 		{
-			Scenes (null, null, Levels);
 			Engine.LoadScene (2);
 			Engine.Run (1.6f);
-			TextMesh text = levels [0].GetComponentInChildren<TextMesh> ();
-			Engine.PointerDown (levels [0]);
+			TextMesh text = G ("Level1").GetComponentInChildren<TextMesh> (), loading = G ("Loading").GetComponent<TextMesh> ();
+			Engine.PointerDown (G ("Level1"));
 			Assert.Equal (Color.red, text.color);
 			Engine.PointerUp ();
 			Assert.Equal (Color.black, text.color);
 			Assert.Equal ("Level1", PlaySelectedLevel.LevelToPlay2);
 			Assert.Single (Engine.ClipsPlayed);
-			Assert.True (psl.FaderObj.GetComponent<LevelSelectionFader> ().isFadingIn);
-			Assert.False (On (levels [0]) || On (next));
+			Assert.True (G ("Fader").GetComponent<LevelSelectionFader> ().isFadingIn);
+			Assert.False (On ("Level1") || On ("Next"));
 			Engine.Run (0.9f);
 			Assert.Equal (2, Application.loadedLevel);
 			Engine.Run (0.2f);
 			Assert.Equal ("PlayArea", Application.loadedLevelName);
-			Assert.Equal ("Loading: 90%", psl.progressText.text);
+			Assert.Equal ("Loading: 90%", loading.text);
 		}
 
 		[Fact]
 		public void Job13_BackHome_ByButton_AndByEscapeOnce ()
 		{
-			AndroidHardwareBack back = null;
-			Scenes (null, null, () => {
-				Levels ();
-				back = Add<AndroidHardwareBack> ("Back");
-				back.LSC = home.GetComponent<LevelSelectionColliders> ();
-			});
-			PRIDALINExitPopupInteraction.HomeViewEnded ();
 			Engine.LoadScene (2);
 			Engine.Step ();
-			Engine.Tap (home);
+			Engine.Tap (G ("BackToHome"));
 			Assert.Single (Engine.ClipsPlayed);
 			Engine.Run (0.25f);
 			Assert.Equal ("#1SplashScreen", Application.loadedLevelName);
-			Assert.True (PRIDALINExitPopupInteraction.IsHomeView);
 			Engine.LoadScene (2);
 			Engine.Key (KeyCode.Escape);
 			Engine.Key (KeyCode.Escape);

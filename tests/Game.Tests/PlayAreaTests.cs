@@ -14,7 +14,7 @@ namespace Game.Tests
 			UpperPowerAnimation.MoveDown = UpperPowerAnimation.MoveUp = UpperPowerAnimation.MoveLeft = UpperPowerAnimation.MoveRight = false;
 			RightPowerAnimation.MovePowerLeft = RightPowerAnimation.MovePowerRight = false;
 			NewSplash.IsSoundOn = true;
-			PlayArea.Register ();
+			Scenes.Register ();
 		}
 
 		[Fact]
@@ -425,7 +425,7 @@ namespace Game.Tests
 			NoErrors ();
 		}
 
-		static GameObject G (string n) => PlayArea.Get (n);
+		static GameObject G (string n) => Scenes.Get (n);
 		static GameObject Girl => PlayArea.Zombies [0];
 		static GameObject Man => PlayArea.Zombies [1];
 		static ZombieAnimation Z (GameObject z) => z.GetComponent<ZombieAnimation> ();

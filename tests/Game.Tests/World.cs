@@ -51,13 +51,5 @@ namespace Game.Tests
 		{
 			Engine.Build (build);
 		}
-
-		// Registers the build order (0 first scene, 1 home, 2 level selection, 3 play area); null builds nothing.
-		protected static void Scenes (params Action[] builders)
-		{
-			string[] names = { "First", "#1SplashScreen", "#2LevelSelection", "PlayArea" };
-			for (int i = 0; i < names.Length; i++)
-				Engine.RegisterScene (names [i], i < builders.Length && builders [i] != null ? builders [i] : () => { });
-		}
 	}
 }

@@ -30,6 +30,7 @@ namespace PRIDALIN.Promotion
 
 		void Start ()
 		{
+			DontDestroyOnLoad (gameObject);
 			if (moreBtnTexture != null) {
 				ApplyMoreBtnTexture ();
 				if (onLoadedMoreButtonTextures != null) {
