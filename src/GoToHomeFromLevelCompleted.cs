@@ -12,6 +12,7 @@ public class GoToHomeFromLevelCompleted : MonoBehaviour {
 	void OnEnable ()
 	{
 		// Back leads home only after 2 s have passed since this was enabled.
+		CanGoToHome = false;
 		Invoke("EnableHomeNavigation", 2f);
 	}
 

@@ -227,6 +227,9 @@ namespace Game.Tests
 			Assert.Equal (1, Z (Girl).TimeController);
 			Engine.Tap (Girl);
 			Engine.Run (1.6f);
+			Engine.Key (KeyCode.Escape);
+			Assert.Equal (3, Application.loadedLevel);
+			Engine.Run (2);
 			NoErrors ();
 			Engine.Key (KeyCode.Escape);
 			Assert.Equal ("First", Application.loadedLevelName);
