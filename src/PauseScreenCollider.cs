@@ -87,10 +87,12 @@ public class PauseScreenCollider : MonoBehaviour
 	}
 	void HomeAfterSound()
 	{
+		PlayAreaColliders.IsPaused = false;
 		Application.LoadLevel ("#1SplashScreen");
 	}
 	void ReloadAfterSound()
 	{
+		PlayAreaColliders.IsPaused = false;
 		BaseToSound.SendMessage("PlayPauseSound");
 		PauseScreen.SetActive(false);
 		ControllerCam.SetActive(true);

@@ -4,8 +4,8 @@ public class PlayAreaColliders : MonoBehaviour
 {
 	public GameObject BaseToSound,ZombieCenter,PauseScreen,ControllerCam,PowerCam,FaderObj,LevelFailed;
 	/// <summary>
-	/// Shared pause flag. PauseTheGame here sets it, and ResumeTheGame on the pause screen clears
-	/// it.
+	/// Shared pause flag. PauseTheGame here sets it, and Resume, Reload and HomeP on the pause screen
+	/// clear it.
 	/// </summary>
 	public static bool IsPaused=false;
 	void Start () 

@@ -323,10 +323,12 @@ namespace Game.Tests
 			Assert.Equal (0, Kills);
 			Assert.Equal ("Score : 0", Text ("ScoreText"));
 			Assert.Equal (1, Z (Girl).TimeController);
-			Engine.Tap (G ("Pause"));
+			Engine.Key (KeyCode.Escape);
+			Assert.True (PlayArea.PauseScreen.activeSelf);
 			Engine.Tap (G ("HomeP"));
 			Engine.Run (0.3f);
 			Assert.Equal ("#1SplashScreen", Application.loadedLevelName);
+			Assert.False (PlayAreaColliders.IsPaused);
 			Load ("Level3");
 			Engine.Tap (PlayArea.Civilian);
 			Engine.Run (1.6f);
