@@ -22,5 +22,9 @@ public class LevelChange : MonoBehaviour {
 			if(!Level2.activeSelf) Level2.SetActive(true);
 			
 		}
+		else {
+			if(!Level1.activeSelf) Level1.SetActive(true);
+			if(Level2.activeSelf) Level2.SetActive(false);
+		}
 	}
 }

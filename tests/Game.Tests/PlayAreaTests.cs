@@ -373,9 +373,14 @@ namespace Game.Tests
 		{
 			Load ("Level30");
 			Assert.True (On ("Scenery1"));
-			Load ("Level31");
+			Complete ("Level31");
 			Assert.True (On ("Scenery2"));
 			Assert.False (On ("Scenery1"));
+			Engine.Run (2);
+			Engine.Tap (G ("PreviousLevel"));
+			Engine.Run (0.4f);
+			Assert.True (On ("Scenery1"));
+			Assert.False (On ("Scenery2"));
 			Complete ("Level60");
 			Engine.Run (2.1f);
 			Assert.Equal ("Level  60", Text ("LevelText"));
