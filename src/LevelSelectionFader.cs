@@ -23,6 +23,7 @@ public class LevelSelectionFader : MonoBehaviour {
 	}
 	void FIn() {
 		isFadingIn = true;
+		isFadingOut = false;
 	}
 	
 	void Update () {

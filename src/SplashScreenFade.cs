@@ -24,6 +24,7 @@ public class SplashScreenFade : MonoBehaviour {
 	}
 	void FIn() {
 		isFadingIn = true;
+		isFadingOut = false;
 	}
 	
 	void Update () {

@@ -25,10 +25,12 @@ public class f2 : MonoBehaviour
 		if(InputX.GetKeyDown(KeyCode.A))
 		{
 			isFadingOut = true;
+			isFadingIn = false;
 		}
 		if(InputX.GetKeyDown(KeyCode.S))
 		{
 			isFadingIn = true;
+			isFadingOut = false;
 		}
 		FadeOut();
 		FadeIn();

@@ -125,7 +125,11 @@ namespace Game.Tests
 			Assert.Equal (0.5f, Alpha (splash), 0.02f);
 			Assert.Equal (0.5f, Alpha (level), 0.02f);
 			Assert.Equal (0.25f, Alpha (play), 0.02f);
-			Engine.Run (1.5f);
+			splash.SendMessage ("FIn");
+			level.SendMessage ("FIn");
+			Engine.Run (1.1f);
+			Assert.True (Alpha (splash) >= 1 && Alpha (level) >= 1);
+			Engine.Run (0.4f);
 			Assert.False (splash.gameObject.activeSelf || level.gameObject.activeSelf || play.gameObject.activeSelf);
 			Engine.Key (KeyCode.A);
 			Assert.Equal (0f, Alpha (coFade));
@@ -136,6 +140,14 @@ namespace Game.Tests
 			Assert.Equal (1f, Alpha (coFade));
 			Engine.Run (2.1f);
 			Assert.True (Alpha (keyFade) >= 1 && !keyFade.isFadingIn);
+			Engine.Key (KeyCode.A);
+			Engine.Run (0.5f);
+			Engine.Key (KeyCode.S);
+			Engine.Run (0.25f);
+			Assert.True (Alpha (keyFade) > 0.8f);
+			Engine.Key (KeyCode.A);
+			Engine.Run (2f);
+			Assert.True (Alpha (keyFade) <= 0 && !keyFade.isFadingOut);
 			by.SendMessage ("ClickAnim");
 			Assert.Equal (Color.white, by.GetComponent<Renderer> ().sharedMaterial.color);
 			Engine.Run (65.1f);
