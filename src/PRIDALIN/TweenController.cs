@@ -117,6 +117,7 @@ namespace PRIDALIN {
             }
             Vector3 from = Vector3.zero;
             Loops = 0;
+            isAnimationGoingReverse = false;
             switch (animationMode) {
                 case Animation2D.AnimationMode.EulerAngles:
                     from = ChangeToMyFormat(objTransform.eulerAngles);

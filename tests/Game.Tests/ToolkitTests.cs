@@ -179,6 +179,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Tweens_RepeatOnControllerStoppedOnItsWayBack_TurnsAtTo ()
+		{
+			FreshTweens ();
+			Transform t = Obj ("t").transform;
+			for (int i = 0; i < 2; i++) {
+				t.DoAnimate (new Vector3 (2, 2, 2), Mode.LocalScale, true, 0, new PRIDALINAnimationCurve (), 0.5f, Vector3.one);
+				Engine.Run (0.75f);
+				Assert.True (t.localScale.x < 1.9f, t.localScale.ToString ());
+				t.StopAndRemoveAllAnimations ();
+			}
+			Assert.Equal (1, Controllers);
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
 		public void Job27_SmoothAnimation_LerpsFromToAfterDelay ()
 		{
 			Transform t = Obj ("t").transform;
