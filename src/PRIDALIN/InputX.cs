@@ -250,7 +250,7 @@ namespace PRIDALIN {
 		}
 
 		public static void SimulateGetMouseButtonDown(int index, Vector2 mousePosition) {
-			if (!_isMouseDown [index]) {
+			if (!isMouseDown [index]) {
 				_isMouseDown [index] = true;
 				_isMouse[index] = true;
 				Instance.CallConsumeMouseDown (index);

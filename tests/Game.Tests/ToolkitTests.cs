@@ -371,6 +371,8 @@ namespace Game.Tests
 				Assert.False (InputX.GetMouseButton (0));
 				var tex = new Texture2D (4, 4);
 				InputX.SetMousePointerTexture2D (tex);
+				// As in a new process, where nothing has touched InputX yet.
+				typeof(InputX).GetField ("_isMouseDown", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 				InputX.SimulateGetMouseButtonDown (0, new Vector2 (640, 360));
 				Assert.True (InputX.GetMouseButtonDown (0) && InputX.GetMouseButton (0));
 				Assert.Equal (new Vector2 (640, 360), InputX.mousePosition);
