@@ -17,11 +17,11 @@ public class ResetCurrentLevel : MonoBehaviour {
 
     void OnEnable()
     {
-        transform.position = InitialPosition;
+        transform.localPosition = InitialPosition;
     }
 
     void OnDisable()
     {
-        transform.position = InitialPosition;
+        transform.localPosition = InitialPosition;
     }
 }

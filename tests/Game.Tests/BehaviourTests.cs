@@ -281,7 +281,7 @@ namespace Game.Tests
 				zombie = Add<ZombieAnimation> ("Zombie", center.transform);
 				rr = Add<ReseRoatation> ("RR");
 				rr.ZombieCenter = center;
-				rcl = Add<ResetCurrentLevel> ("Reset");
+				rcl = Add<ResetCurrentLevel> ("Reset", byDist.Bomb.transform);
 			});
 			Engine.LoadScene (1);
 			Engine.Step ();
@@ -294,7 +294,7 @@ namespace Game.Tests
 			Assert.Equal (0f, zombie.transform.eulerAngles.y, 2);
 			rcl.transform.position = new Vector3 (5, 0, 0);
 			rcl.enabled = false;
-			Near (Vector3.zero, rcl.transform.position);
+			Near (Vector3.zero, rcl.transform.localPosition);
 			Engine.Key (KeyCode.A);
 			Assert.Equal ("Score : 1", scorer.ScoreText1.text);
 			Engine.Run (1f);
