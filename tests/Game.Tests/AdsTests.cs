@@ -123,6 +123,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Ads_InHouseInterstitial_TapClosesIt_DelayHoldsTheNext ()
+		{
+			GameObject inter = null, more = null;
+			Boot (AT.IncentPRIDALIN, 1000, inter: IT.IncentPRIDALIN, extra: () => {
+				more = Button ("More", Vector3.right * 3);
+				inter = Button ("Inter", new Vector3 (0, 0, -5));
+				inter.AddComponent<PRIDALINInterstitialAd> ();
+				inter.GetComponent<Renderer> ().enabled = inter.GetComponent<Collider> ().enabled = false;
+			});
+			MoreButtonManager.instance.SetMoreButton (more.GetComponent<Renderer> ());
+			Ads.ShowInterstitial ();
+			Assert.True (inter.GetComponent<Renderer> ().enabled);
+			Assert.False (more.GetComponent<Collider> ().enabled);
+			Engine.Tap (inter);
+			Assert.False (inter.GetComponent<Renderer> ().enabled);
+			Assert.True (more.GetComponent<Collider> ().enabled && PRIDALINBannerAd.Instance.isVisible);
+			Ads.ShowInterstitial ();
+			Assert.False (inter.GetComponent<Renderer> ().enabled);
+			Assert.Empty (Engine.Errors);
+		}
+
+		[Fact]
 		public void Ads_RemovedFlag_HonouredNowAndAtNextInit ()
 		{
 			Boot (AT.AdmobOnly);
