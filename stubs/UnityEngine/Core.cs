@@ -365,6 +365,10 @@ namespace UnityEngine
 
 		public void Invoke (string methodName, float time)
 		{
+			if (Engine.Find (GetType (), methodName) == null) {
+				Debug.LogError ("Trying to Invoke method: " + GetType ().Name + "." + methodName + " couldn't be called.");
+				return;
+			}
 			invokes.Add (new KeyValuePair<string, float> (methodName, Time.time + Math.Max (0f, time)));
 			Engine.invokers.Add (this);
 		}
@@ -469,7 +473,15 @@ namespace UnityEngine
 					return;
 				}
 				IEnumerator top = stack.Peek ();
-				if (!top.MoveNext ()) {
+				bool more;
+				try {
+					more = top.MoveNext ();
+				} catch (Exception e) {
+					Debug.LogError (e);
+					Stop ();
+					return;
+				}
+				if (!more) {
 					stack.Pop ();
 					if (stack.Count == 0) {
 						Stop ();

@@ -484,7 +484,7 @@ namespace UnityEngine
 				Debug.LogError ("SendMessage " + name + " has no receiver!");
 		}
 
-		static MethodInfo Find (Type type, string name)
+		internal static MethodInfo Find (Type type, string name)
 		{
 			string key = type.FullName + ":" + name;
 			MethodInfo m;
