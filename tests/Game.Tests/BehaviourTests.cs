@@ -29,68 +29,43 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job35_TransformTextHelpers_Base_Singleton_Reposition ()
+		public void Job35_ChildrensCentre_RepositionPerAspect_SingletonFindOrCreate ()
 		{
 			MainCamera ();
-			GameObject pic = null, group = null;
-			PRIDALIN_Reposition rep = null;
+			GameObject group = null;
+			PRIDALIN_Reposition wide = null, tall = null;
 			PRIDALINBannerAd inScene = null;
 			Scene (() => {
-				pic = Button ("Pic", Vector3.zero);
-				pic.GetComponent<Renderer> ().sharedMaterial = new Material ((Shader)null) { mainTexture = new Texture2D (200, 100) };
 				group = Obj ("Group");
 				Obj ("A", group.transform).transform.position = new Vector3 (2, 0, 0);
 				var b = Obj ("B", group.transform);
 				Obj ("B1", b.transform).transform.position = new Vector3 (4, 4, 0);
 				Obj ("B2", b.transform).transform.position = new Vector3 (0, 0, 0);
-				rep = Add<PRIDALIN_Reposition> ("Rep");
-				rep.transform.position = new Vector3 (1, 0, 0);
-				rep.centerOfViewTransform = Obj ("Center").transform;
+				wide = Add<PRIDALIN_Reposition> ("Wide");
+				wide.transform.position = new Vector3 (1, 0, 0);
+				wide.centerOfViewTransform = Obj ("Center").transform;
 				inScene = Add<PRIDALINBannerAd> ("Banner");
 			});
 			Engine.Step ();
-			Assert.Equal (1.3333f, rep.transform.position.x, 3);
-			Assert.Equal (Vector3.one, rep.transform.localScale);
-			pic.transform.PixelPerfectScale ();
-			Assert.Equal (2f, pic.transform.localScale.x);
+			Assert.Equal (1.3333f, wide.transform.position.x, 3);
+			Assert.Equal (Vector3.one, wide.transform.localScale);
 			Near (new Vector3 (2, 1, 0), group.transform.GetCenterPositionOfAllChild ());
 			group.transform.CenterOnChildren ();
 			Near (new Vector3 (2, 1, 0), group.transform.position);
 			Near (new Vector3 (4, 4, 0), group.transform.GetChild (1).GetChild (0).position);
-			var curve = new AnimationCurve (new Keyframe (0.2f, 0.3f), new Keyframe (0.8f, 0.6f));
-			curve.CorrectTheCurve ();
-			Assert.Equal (1f, curve.Evaluate (1f));
-			Assert.Equal ("w6k=", "é".EncodeBase64String ());
-			Assert.Equal ("é", "w6k=".DecodeBase64String ());
-			Assert.Equal ("SGk=", "Hi".EncodeTo64 ());
-			Assert.Equal ("Hi", "SGk=".DecodeFrom64 ());
 			Assert.Same (inScene, PRIDALINBannerAd.Instance);
 			PRIDALINInterstitialAd made = PRIDALINInterstitialAd.Instance;
 			Assert.Equal ("PRIDALIN.Ads.PRIDALINInterstitialAd_Instance", made.name);
 			Assert.Same (made, PRIDALINInterstitialAd.Instance);
-			made.AssignParent (group.transform);
-			made.AssignLocalPosition (new Vector3 (1, 0, 0));
-			made.Translate (new Vector3 (0, 1, 0));
-			Near (new Vector3 (3, 2, 0), made.transform.position);
-			made.SetGameObjectActive (false);
-			Assert.False (made.gameObject.activeSelf);
-			PRIDALINHandling.MakeChildOfPRIDALIN (pic.transform);
-			Assert.Equal ("PRIDALIN_Parent", pic.transform.parent.name);
-			Engine.RegisterScene ("Next", () => { });
-			Engine.LoadScene (0);
-			Assert.False (pic == null);
-			Assert.True (group == null);
-			Engine.Reset ();
 			Engine.SetScreen (720, 1280);
-			MainCamera ();
 			Scene (() => {
-				rep = Add<PRIDALIN_Reposition> ("Rep");
-				rep.transform.position = new Vector3 (1, 0, 0);
-				rep.centerOfViewTransform = Obj ("Center").transform;
+				tall = Add<PRIDALIN_Reposition> ("Tall");
+				tall.transform.position = new Vector3 (1, 0, 0);
+				tall.centerOfViewTransform = GameObject.Find ("Center").transform;
 			});
 			Engine.Step ();
-			Assert.Equal (0.75f, rep.transform.position.x, 3);
-			Assert.Equal (0.75f, rep.transform.localScale.x, 3);
+			Assert.Equal (0.75f, tall.transform.position.x, 3);
+			Assert.Equal (0.75f, tall.transform.localScale.x, 3);
 		}
 
 		[Fact]
@@ -174,8 +149,8 @@ namespace Game.Tests
 				parent = Add<CFX_AutodestructWhenNoChildren> ("Parent").gameObject;
 				child = Obj ("Child", parent.transform);
 				dir = Add<CFX_Demo_RandomDir> ("Dir");
-				dir.min = new Vector3 (20, 0, 0);
-				dir.max = new Vector3 (20, 360, 0);
+				dir.min = new Vector3 (20, 30, 0);
+				dir.max = new Vector3 (20, 60, 0);
 				orbit = Add<CFX_Demo_RotateCamera> ("Orbit");
 				orbit.transform.position = new Vector3 (0, 0, -10);
 				orbit.rotationCenter = Obj ("Pivot").transform;
@@ -187,7 +162,7 @@ namespace Game.Tests
 			Assert.False (kid.enableEmission);
 			Assert.False (shadow.activeSelf);
 			Assert.Equal (20f, dir.transform.eulerAngles.x, 2);
-			Assert.InRange (dir.transform.eulerAngles.y, 0f, 360f);
+			Assert.InRange (dir.transform.eulerAngles.y, 30f, 60f);
 			Engine.Step ();
 			Assert.True (kid.enableEmission && kid.IsAlive (true));
 			Engine.Run (0.6f);

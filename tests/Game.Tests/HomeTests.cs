@@ -15,7 +15,7 @@ using Xunit;
 namespace Game.Tests
 {
 	// The start (job 0) and the home screen (jobs 1-9) on the scenes that examples/Host builds.
-	public class HomeTests : World, IDisposable
+	public class HomeTests : World
 	{
 		readonly string proxy = Environment.GetEnvironmentVariable ("HTTP_PROXY");
 		static volatile bool answered;
@@ -31,9 +31,10 @@ namespace Game.Tests
 			Scenes.Register ();
 		}
 
-		public void Dispose ()
+		public override void Dispose ()
 		{
 			Environment.SetEnvironmentVariable ("HTTP_PROXY", proxy);
+			base.Dispose ();
 		}
 
 		static GameObject G (string n) => Scenes.Get (n);

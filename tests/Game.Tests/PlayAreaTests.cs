@@ -233,6 +233,9 @@ namespace Game.Tests
 			NoErrors ();
 			Engine.Key (KeyCode.Escape);
 			Assert.Equal ("First", Application.loadedLevelName);
+			// Unloaded with the scene, the complete screen's OnDisable messages objects that the load destroyed first.
+			Assert.All (Engine.Errors, e => Assert.EndsWith ("has no receiver!", e));
+			Engine.Errors.Clear ();
 		}
 
 		[Fact]

@@ -6,13 +6,20 @@ using Xunit;
 
 namespace Game.Tests
 {
-	// Base of every test: a new world, and small builders that play the scene's part.
-	public abstract class World
+	// Base of every test: a new world, and small builders that play the scene's part. A test fails
+	// when the game logged an error that it did not expect (a test that expects one checks it and
+	// clears Engine.Errors).
+	public abstract class World : IDisposable
 	{
 		protected World ()
 		{
 			Engine.Reset ();
 			PRIDALIN.InputX.enabled = true;
+		}
+
+		public virtual void Dispose ()
+		{
+			Assert.Equal ("", string.Join ("\n", Engine.Errors));
 		}
 
 		protected static GameObject Obj (string name, Transform parent = null, bool active = true)
