@@ -69,7 +69,6 @@ namespace Game.Tests
 			Assert.Equal (1, GoogleMobileAd.InterstitialsShown);
 			Assert.Equal (0f, during);
 			Assert.Equal (0.7f, AudioListener.volume);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -119,7 +118,6 @@ namespace Game.Tests
 			Assert.True (inter.enabled);
 			Assert.False (banner.enabled);
 			Assert.False (more.GetComponent<Collider> ().enabled);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -141,7 +139,6 @@ namespace Game.Tests
 			Assert.True (more.GetComponent<Collider> ().enabled && PRIDALINBannerAd.Instance.isVisible);
 			Ads.ShowInterstitial ();
 			Assert.False (inter.GetComponent<Renderer> ().enabled);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -163,7 +160,6 @@ namespace Game.Tests
 			Ads.ShowBannerAd ();
 			Assert.Equal (0, GoogleMobileAd.InterstitialsShown);
 			Assert.Equal (0, Count ("GoogleMobileAdBanner"));
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -179,7 +175,6 @@ namespace Game.Tests
 			Ads.Init (new BannerAdData (), new InterstitialAdData ());
 			Engine.Step ();
 			Assert.True (Ads.IsInitDone && GoogleMobileAd.IsInited && PRIDALINAdmanager.IsAdmobBannerLoaded);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]

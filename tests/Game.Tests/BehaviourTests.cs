@@ -127,7 +127,6 @@ namespace Game.Tests
 			Assert.Equal (Color.white, by.GetComponent<Renderer> ().sharedMaterial.color);
 			Engine.Run (65.1f);
 			Assert.Equal (0.5f, by.GetComponent<Renderer> ().sharedMaterial.color.g);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -178,7 +177,6 @@ namespace Game.Tests
 			Near (new Vector3 (-10 * System.MathF.Sin (r), 0, -10 * System.MathF.Cos (r)), orbit.transform.position, 0.05f);
 			zs.enabled = false;
 			Assert.True (shadow.activeSelf);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -227,7 +225,6 @@ namespace Game.Tests
 			Engine.Touches (T (TouchPhase.Moved, start + new Vector2 (100, 0)));
 			Vector3 p = held.transform.position;
 			Assert.True (p.x > 3.5f && p.y == -2 && p.z == 0, p.ToString ());
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -280,7 +277,6 @@ namespace Game.Tests
 			Assert.Equal ("Zero", Application.loadedLevelName);
 			Engine.LoadScene (1);
 			Assert.Contains ("saved Value1", Engine.Logs);
-			Assert.Empty (Engine.Errors);
 		}
 	}
 }

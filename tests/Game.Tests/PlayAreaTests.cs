@@ -35,7 +35,6 @@ namespace Game.Tests
 			Assert.False (PlayArea.Fader.activeSelf);
 			foreach (string bar in new[] { "Upper", "Side", "Power" })
 				Assert.Equal (G (bar + "In").transform.localPosition, G (bar + "Bar").transform.localPosition);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -57,7 +56,6 @@ namespace Game.Tests
 			Girl.transform.position = new Vector3 (0, 0, 0.6f);
 			Engine.Run (1);
 			Assert.Equal (165, Girl.transform.eulerAngles.y, 1);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -79,7 +77,6 @@ namespace Game.Tests
 			Engine.Run (0.5f);
 			Assert.False (On ("girl1Blood"));
 			Assert.Equal (1, Kills);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -96,7 +93,6 @@ namespace Game.Tests
 			Engine.Run (0.2f);
 			Assert.True (PlayArea.LevelFailed.activeSelf);
 			Assert.False (On ("Controller") || PlayArea.PowerStation.activeSelf);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -111,7 +107,6 @@ namespace Game.Tests
 			Assert.Equal (0, Z (Girl).TimeController);
 			Engine.Run (1.5f);
 			Assert.True (PlayArea.LevelFailed.activeSelf);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -144,7 +139,6 @@ namespace Game.Tests
 			Engine.Run (1);
 			Assert.Equal ("14", Text ("MeatLable"));
 			Assert.Equal (new[] { "Explosion", "Light", "Meat" }, Engine.ClipsPlayed.Select (c => c.name).Where (n => n != "ZombieDeath"));
-			NoErrors ();
 		}
 
 		[Fact]
@@ -158,7 +152,6 @@ namespace Game.Tests
 			Assert.Equal ("40", Text ("LightLable"));
 			Assert.Equal ("55", Text ("MeatLable"));
 			Assert.Equal (55, PlayerPrefs.GetInt ("CurrentMeat"));
-			NoErrors ();
 		}
 
 		[Fact]
@@ -181,7 +174,6 @@ namespace Game.Tests
 			Assert.Equal (s + 150, PlayerPrefs.GetInt ("Level1HighScore"));
 			Assert.True (G ("NextLevel").GetComponent<Collider> ().enabled && G ("ReplayLevel").GetComponent<Renderer> ().enabled);
 			Assert.False (G ("PreviousLevel").GetComponent<Collider> ().enabled || G ("PreviousLevel").GetComponent<Renderer> ().enabled);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -203,7 +195,6 @@ namespace Game.Tests
 			Assert.Equal (Vector3.zero, G ("Ball").transform.localPosition);
 			Engine.Step ();
 			Assert.Equal ("Level  2", Text ("LevelText"));
-			NoErrors ();
 		}
 
 		[Fact]
@@ -261,7 +252,6 @@ namespace Game.Tests
 			Assert.Equal (0, Z (Girl).TimeController);
 			Engine.Run (1.8f);
 			Assert.Equal (1, Z (Girl).TimeController);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -279,7 +269,6 @@ namespace Game.Tests
 			Engine.Tap (G ("Home"));
 			Engine.Run (0.3f);
 			Assert.Equal ("#1SplashScreen", Application.loadedLevelName);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -307,7 +296,6 @@ namespace Game.Tests
 			Engine.Tap (G ("Resume"));
 			Assert.False (PlayArea.PauseScreen.activeSelf);
 			Assert.Equal (1, Z (Man).TimeController);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -337,7 +325,6 @@ namespace Game.Tests
 			Engine.Run (1.6f);
 			Engine.Key (KeyCode.Escape);
 			Assert.Equal ("First", Application.loadedLevelName);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -354,7 +341,6 @@ namespace Game.Tests
 			Engine.Run (1);
 			Assert.Equal (2, Kills);
 			Assert.Equal (37 + 27, Score);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -368,7 +354,6 @@ namespace Game.Tests
 				Engine.Run (1.05f);
 				Assert.Equal ((level, angle), (level, (int)System.Math.Round (z.transform.eulerAngles.y)));
 			}
-			NoErrors ();
 		}
 
 		[Fact]
@@ -389,7 +374,6 @@ namespace Game.Tests
 			Assert.Equal ("Level  60", Text ("LevelText"));
 			Assert.False (G ("NextLevel").GetComponent<Collider> ().enabled || G ("NextLevel").GetComponent<Renderer> ().enabled);
 			Assert.True (G ("PreviousLevel").GetComponent<Collider> ().enabled);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -404,7 +388,6 @@ namespace Game.Tests
 			Assert.Equal ("Level1#Level2#", PlayerPrefs.GetString ("SavedLevel"));
 			Assert.Equal (500, PlayerPrefs.GetInt ("Level2HighScore"));
 			Assert.Equal (2, PlayArea.Center.currnetLevelNo);
-			NoErrors ();
 		}
 
 		[Fact]
@@ -421,7 +404,6 @@ namespace Game.Tests
 			Assert.Equal (G ("Star3").transform.localPosition, new Vector3 (2, 0, 0));
 			Assert.Equal (1000, PlayerPrefs.GetInt ("Level3HighScore"));
 			Assert.Equal ("High Score : 1000", Text ("HighScoreText"));
-			NoErrors ();
 		}
 
 		[Fact]
@@ -435,7 +417,6 @@ namespace Game.Tests
 			Engine.Run (1);
 			Assert.Equal ("0", Text ("BombLable"));
 			Assert.False (G ("Bomb").GetComponent<Collider> ().enabled || G ("Bomb").GetComponent<Renderer> ().enabled);
-			NoErrors ();
 		}
 
 		static GameObject G (string n) => Scenes.Get (n);

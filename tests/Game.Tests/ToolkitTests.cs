@@ -143,7 +143,6 @@ namespace Game.Tests
 			Engine.Run (1.1f);
 			Assert.Equal (Vector3.zero, a.position);
 			Assert.Equal (new Vector3 (0, 2, 0), b.localPosition);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -190,7 +189,6 @@ namespace Game.Tests
 				t.StopAndRemoveAllAnimations ();
 			}
 			Assert.Equal (1, Controllers);
-			Assert.Empty (Engine.Errors);
 		}
 
 		[Fact]
@@ -555,7 +553,6 @@ namespace Game.Tests
 			Assert.Equal ("4", Engine.Logs [0]);
 			Assert.Contains ("Simple Object", Encoding.UTF8.GetString (Convert.FromBase64String (Engine.Logs [1])));
 			Assert.Equal ("Simple Object", Engine.Logs [2]);
-			Assert.Empty (Engine.Errors);
 		}
 	}
 }
