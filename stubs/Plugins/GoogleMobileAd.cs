@@ -11,16 +11,6 @@ namespace UnionAssets.FLE
 {
 	public class CEvent
 	{
-		public readonly string name;
-		public readonly object data;
-		public readonly object dispatcher;
-
-		public CEvent (string name, object data, object dispatcher)
-		{
-			this.name = name;
-			this.data = data;
-			this.dispatcher = dispatcher;
-		}
 	}
 
 	public class EventListeners
@@ -37,13 +27,13 @@ namespace UnionAssets.FLE
 			list.Add (handler);
 		}
 
-		public void Dispatch (string name, object data, object dispatcher)
+		public void Dispatch (string name)
 		{
 			List<Action<CEvent>> list;
 			if (!handlers.TryGetValue (name, out list)) {
 				return;
 			}
-			CEvent e = new CEvent (name, data, dispatcher);
+			CEvent e = new CEvent ();
 			foreach (Action<CEvent> handler in list.ToArray ()) {
 				handler (e);
 			}
@@ -65,7 +55,6 @@ public static class GoogleMobileAd
 	public static bool IsInterstitialReady { get; private set; }
 	public static string BannersUnitID { get; private set; }
 	public static string InterstisialsUnitID { get; private set; }
-	public static readonly List<string> TestDevices = new List<string> ();
 	public static int InterstitialsShown { get; private set; }
 
 	private static readonly EventListeners listeners = new EventListeners ();
@@ -80,7 +69,6 @@ public static class GoogleMobileAd
 		IsInterstitialReady = false;
 		BannersUnitID = null;
 		InterstisialsUnitID = null;
-		TestDevices.Clear ();
 		InterstitialsShown = 0;
 		listeners.Clear ();
 		nextBannerId = 1;
@@ -104,7 +92,6 @@ public static class GoogleMobileAd
 
 	public static void AddTestDevice (string deviceId)
 	{
-		TestDevices.Add (deviceId);
 	}
 
 	public static void addEventListener (string name, Action<CEvent> handler)
@@ -117,10 +104,10 @@ public static class GoogleMobileAd
 		Later (delegate {
 			if (LoadsFail) {
 				IsInterstitialReady = false;
-				listeners.Dispatch ("on_interstitial_ad_failed_loading", null, null);
+				listeners.Dispatch ("on_interstitial_ad_failed_loading");
 			} else {
 				IsInterstitialReady = true;
-				listeners.Dispatch ("on_interstitial_ad_loaded", null, null);
+				listeners.Dispatch ("on_interstitial_ad_loaded");
 			}
 		});
 	}
@@ -135,7 +122,7 @@ public static class GoogleMobileAd
 		IsInterstitialReady = false;
 		InterstitialsShown++;
 		Debug.Log ("GoogleMobileAd: showing interstitial " + InterstisialsUnitID);
-		listeners.Dispatch ("on_interstitial_ad_closed", null, null);
+		listeners.Dispatch ("on_interstitial_ad_closed");
 	}
 
 	public static GoogleMobileAdBanner CreateAdBanner (TextAnchor anchor, GADBannerSize size)
@@ -173,9 +160,6 @@ public class GoogleMobileAdBanner
 	public readonly GADBannerSize size;
 	public bool ShowOnLoad = true;
 
-	public bool IsLoaded { get; private set; }
-	public bool IsOnScreen { get; private set; }
-
 	private readonly EventListeners listeners = new EventListeners ();
 
 	public GoogleMobileAdBanner (int id, TextAnchor anchor, GADBannerSize size)
@@ -202,13 +186,11 @@ public class GoogleMobileAdBanner
 
 	public void Show ()
 	{
-		IsOnScreen = true;
 		Debug.Log ("GoogleMobileAdBanner: showing banner " + id + " (" + size + ", " + anchor + ")");
 	}
 
 	public void Hide ()
 	{
-		IsOnScreen = false;
 		Debug.Log ("GoogleMobileAdBanner: hiding banner " + id);
 	}
 
@@ -216,11 +198,9 @@ public class GoogleMobileAdBanner
 	{
 		GoogleMobileAd.Later (delegate {
 			if (GoogleMobileAd.LoadsFail) {
-				IsLoaded = false;
-				listeners.Dispatch ("on_banner_ad_failed_loading", null, this);
+				listeners.Dispatch ("on_banner_ad_failed_loading");
 			} else {
-				IsLoaded = true;
-				listeners.Dispatch ("on_banner_ad_loaded", null, this);
+				listeners.Dispatch ("on_banner_ad_loaded");
 				if (ShowOnLoad) {
 					Show ();
 				}

@@ -9,7 +9,6 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None,
 		Escape,
 		A,
 		S
@@ -19,51 +18,30 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Stationary,
 		Ended,
 		Canceled
 	}
 
-	[Flags]
 	public enum HideFlags
 	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSave = 4,
-		NotEditable = 8,
-		HideAndDontSave = 15
+		HideInHierarchy
 	}
 
 	public enum PrimitiveType
 	{
-		Sphere,
-		Capsule,
-		Cylinder,
-		Cube,
-		Plane,
-		Quad
+		Cube
 	}
 
 	public enum CameraClearFlags
 	{
-		Skybox = 1,
-		SolidColor = 2,
-		Depth = 3,
-		Nothing = 4
+		Skybox,
+		Depth
 	}
 
 	public enum TextAnchor
 	{
-		UpperLeft,
 		UpperCenter,
-		UpperRight,
-		MiddleLeft,
-		MiddleCenter,
-		MiddleRight,
-		LowerLeft,
-		LowerCenter,
-		LowerRight
+		LowerCenter
 	}
 
 	public enum SendMessageOptions
@@ -177,15 +155,9 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-
 		public Vector2 position { get; set; }
 
 		public Vector2 deltaPosition { get; set; }
-
-		public float deltaTime { get; set; }
-
-		public int tapCount { get; set; }
 
 		public TouchPhase phase { get; set; }
 	}

@@ -46,11 +46,6 @@ namespace UnityEngine
 			return base.GetHashCode ();
 		}
 
-		public override string ToString ()
-		{
-			return name + " (" + GetType ().FullName + ")";
-		}
-
 		public static void Destroy (Object obj)
 		{
 			Destroy (obj, 0f);
@@ -115,8 +110,6 @@ namespace UnityEngine
 			transform.Attach (this);
 			components.Add (transform);
 		}
-
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return activeSelfFlag; } }
 
@@ -219,11 +212,6 @@ namespace UnityEngine
 			Engine.Deliver (list, methodName, value, options);
 		}
 
-		public void BroadcastMessage (string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage (methodName, null, options);
-		}
-
 		static void AddTree (Transform t, List<GameObject> list)
 		{
 			list.Add (t.gameObject);
@@ -263,44 +251,14 @@ namespace UnityEngine
 
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
-		public Collider collider { get { return GetComponent<Collider> (); } }
-
-		public Renderer renderer { get { return GetComponent<Renderer> (); } }
-
-		public Camera camera { get { return GetComponent<Camera> (); } }
-
-		public Animation animation { get { return GetComponent<Animation> (); } }
-
-		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
-
 		public T GetComponent<T> () where T : class
 		{
 			return owner.GetComponent<T> ();
 		}
 
-		public Component GetComponent (Type t)
-		{
-			return owner.GetComponent (t);
-		}
-
-		public T[] GetComponents<T> () where T : class
-		{
-			return owner.GetComponents<T> ();
-		}
-
-		public T GetComponentInChildren<T> () where T : class
-		{
-			return owner.GetComponentInChildren<T> ();
-		}
-
 		public T[] GetComponentsInChildren<T> () where T : class
 		{
 			return owner.GetComponentsInChildren<T> ();
-		}
-
-		public T[] GetComponentsInChildren<T> (bool includeInactive) where T : class
-		{
-			return owner.GetComponentsInChildren<T> (includeInactive);
 		}
 
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
@@ -316,21 +274,6 @@ namespace UnityEngine
 		public void SendMessageUpwards (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			owner.SendMessageUpwards (methodName, value, options);
-		}
-
-		public void SendMessageUpwards (string methodName, SendMessageOptions options)
-		{
-			owner.SendMessageUpwards (methodName, null, options);
-		}
-
-		public void BroadcastMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			owner.BroadcastMessage (methodName, value, options);
-		}
-
-		public void BroadcastMessage (string methodName, SendMessageOptions options)
-		{
-			owner.BroadcastMessage (methodName, null, options);
 		}
 	}
 
@@ -429,7 +372,6 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly string name;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator> ();
 		internal object waitingOn;
 		internal float resumeAt;
@@ -439,7 +381,6 @@ namespace UnityEngine
 		internal Coroutine (MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			name = routine.GetType ().Name.Split ('>') [0].TrimStart ('<');
 			stack.Push (routine);
 		}
 

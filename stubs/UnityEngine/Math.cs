@@ -18,11 +18,7 @@ namespace UnityEngine
 
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 
-		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y); } }
-
 		public float sqrMagnitude { get { return x * x + y * y; } }
-
-		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 
 		public static Vector2 operator + (Vector2 a, Vector2 b)
 		{
@@ -32,26 +28,6 @@ namespace UnityEngine
 		public static Vector2 operator - (Vector2 a, Vector2 b)
 		{
 			return new Vector2 (a.x - b.x, a.y - b.y);
-		}
-
-		public static Vector2 operator - (Vector2 a)
-		{
-			return new Vector2 (-a.x, -a.y);
-		}
-
-		public static Vector2 operator * (Vector2 a, float d)
-		{
-			return new Vector2 (a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator * (float d, Vector2 a)
-		{
-			return a * d;
-		}
-
-		public static Vector2 operator / (Vector2 a, float d)
-		{
-			return new Vector2 (a.x / d, a.y / d);
 		}
 
 		public static bool operator == (Vector2 a, Vector2 b)
@@ -107,7 +83,6 @@ namespace UnityEngine
 
 		public float this [int i] {
 			get { return i == 0 ? x : i == 1 ? y : z; }
-			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
 		}
 
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
@@ -171,19 +146,9 @@ namespace UnityEngine
 			return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
 		}
 
-		public static Vector3 operator - (Vector3 a)
-		{
-			return new Vector3 (-a.x, -a.y, -a.z);
-		}
-
 		public static Vector3 operator * (Vector3 a, float d)
 		{
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
-		}
-
-		public static Vector3 operator * (float d, Vector3 a)
-		{
-			return a * d;
 		}
 
 		public static Vector3 operator / (Vector3 a, float d)
@@ -271,7 +236,6 @@ namespace UnityEngine
 				}
 				return new Vector3 (Wrap (ax), Wrap (ay), Wrap (az));
 			}
-			set { this = Euler (value); }
 		}
 
 		static float Wrap (double rad)
@@ -318,48 +282,16 @@ namespace UnityEngine
 			var r = System.Numerics.Vector3.Transform (new System.Numerics.Vector3 (v.x, v.y, v.z), q.N);
 			return new Vector3 (r.X, r.Y, r.Z);
 		}
-
-		public static bool operator == (Quaternion a, Quaternion b)
-		{
-			return Math.Abs (a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f;
-		}
-
-		public static bool operator != (Quaternion a, Quaternion b)
-		{
-			return !(a == b);
-		}
-
-		public override bool Equals (object o)
-		{
-			return o is Quaternion && this == (Quaternion)o;
-		}
-
-		public override int GetHashCode ()
-		{
-			return N.GetHashCode ();
-		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
-		public const float Infinity = float.PositiveInfinity;
 
 		public static float Abs (float f)
 		{
 			return Math.Abs (f);
-		}
-
-		public static int Abs (int i)
-		{
-			return Math.Abs (i);
 		}
 
 		public static float Round (float f)
@@ -412,10 +344,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color (float r, float g, float b) : this (r, g, b, 1f)
-		{
-		}
-
 		public static Color white { get { return new Color (1, 1, 1, 1); } }
 
 		public static Color black { get { return new Color (0, 0, 0, 1); } }
@@ -454,11 +382,6 @@ namespace UnityEngine
 		{
 			return new Color (c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format (CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public struct Color32
@@ -471,12 +394,6 @@ namespace UnityEngine
 			this.g = g;
 			this.b = b;
 			this.a = a;
-		}
-
-		public static implicit operator Color32 (Color c)
-		{
-			Func<float, byte> q = f => (byte)Math.Round (Mathf.Clamp01 (f) * 255f);
-			return new Color32 (q (c.r), q (c.g), q (c.b), q (c.a));
 		}
 	}
 
@@ -506,11 +423,6 @@ namespace UnityEngine
 		public Vector3 GetPoint (float distance)
 		{
 			return origin + direction * distance;
-		}
-
-		public override string ToString ()
-		{
-			return "Origin: " + origin + ", Dir: " + direction;
 		}
 	}
 
@@ -553,11 +465,6 @@ namespace UnityEngine
 
 		public Vector3 max { get { return center + extents; } }
 
-		public bool Contains (Vector3 p)
-		{
-			return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-		}
-
 		public bool Intersects (Bounds o)
 		{
 			return min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
@@ -588,21 +495,12 @@ namespace UnityEngine
 
 	public struct Keyframe
 	{
-		public float time, value, inTangent, outTangent;
+		public float time, value;
 
 		public Keyframe (float time, float value)
 		{
 			this.time = time;
 			this.value = value;
-			inTangent = outTangent = 0;
-		}
-
-		public Keyframe (float time, float value, float inTangent, float outTangent)
-		{
-			this.time = time;
-			this.value = value;
-			this.inTangent = inTangent;
-			this.outTangent = outTangent;
 		}
 	}
 
@@ -621,11 +519,7 @@ namespace UnityEngine
 			set { frames = value.OrderBy (k => k.time).ToArray (); }
 		}
 
-		public int length { get { return frames.Length; } }
-
-		public Keyframe this [int index] { get { return frames [index]; } }
-
-		// Cubic Hermite between the two keys around t, clamped outside them.
+		// Cubic Hermite between the two keys around t (flat tangents), clamped outside them.
 		public float Evaluate (float t)
 		{
 			if (frames.Length == 0)
@@ -638,9 +532,8 @@ namespace UnityEngine
 			while (t > frames [i + 1].time)
 				i++;
 			Keyframe k0 = frames [i], k1 = frames [i + 1];
-			float dt = k1.time - k0.time, s = (t - k0.time) / dt, s2 = s * s, s3 = s2 * s;
-			return (2 * s3 - 3 * s2 + 1) * k0.value + (s3 - 2 * s2 + s) * dt * k0.outTangent
-				+ (-2 * s3 + 3 * s2) * k1.value + (s3 - s2) * dt * k1.inTangent;
+			float s = (t - k0.time) / (k1.time - k0.time), s2 = s * s, s3 = s2 * s;
+			return (2 * s3 - 3 * s2 + 1) * k0.value + (-2 * s3 + 3 * s2) * k1.value;
 		}
 	}
 }

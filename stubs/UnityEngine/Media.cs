@@ -31,19 +31,16 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
-		public Shader shader;
 		public Texture mainTexture;
 
 		public Material(Shader shader)
 		{
-			this.shader = shader;
 			name = shader == null ? "Material" : shader.name;
 			colors["_Color"] = Color.white;
 		}
 
 		public Material(Material source)
 		{
-			shader = source.shader;
 			mainTexture = source.mainTexture;
 			name = source.name;
 			foreach (var pair in source.colors)
@@ -172,11 +169,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying
-		{
-			get { return states.Exists(s => s.enabled); }
-		}
-
 		public bool IsPlaying(string name)
 		{
 			return this[name].enabled;
@@ -193,20 +185,10 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play()
-		{
-			return states.Count > 0 && Play(states[0].name);
-		}
-
 		public void Stop()
 		{
 			foreach (var s in states)
 				Rewind(s);
-		}
-
-		public void Stop(string name)
-		{
-			Rewind(this[name]);
 		}
 
 		static void Rewind(AnimationState s)
@@ -231,14 +213,8 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		float playedAt = float.NegativeInfinity;
-		float stoppedAt = float.PositiveInfinity;
 
 		public bool enableEmission = true;
-
-		public bool isPlaying
-		{
-			get { return Time.time - playedAt < 1f && stoppedAt > Time.time; }
-		}
 
 		public void Play()
 		{
@@ -248,22 +224,10 @@ namespace UnityEngine
 		public void Play(bool withChildren)
 		{
 			playedAt = Time.time;
-			stoppedAt = float.PositiveInfinity;
 			if (withChildren)
 				foreach (var ps in gameObject.GetComponentsInChildren<ParticleSystem>())
 					if (ps != this)
 						ps.Play(false);
-		}
-
-		// Emission ends; the particles already out live to the end of their second.
-		public void Stop()
-		{
-			stoppedAt = Time.time;
-		}
-
-		public bool IsAlive()
-		{
-			return IsAlive(true);
 		}
 
 		public bool IsAlive(bool withChildren)
@@ -282,7 +246,7 @@ namespace UnityEngine
 	{
 	}
 
-	public class AndroidJavaObject : System.IDisposable
+	public class AndroidJavaObject
 	{
 		readonly string className;
 
@@ -296,15 +260,6 @@ namespace UnityEngine
 		{
 			Debug.Log("AndroidJavaObject " + className + "." + methodName + " called (no Java VM)");
 			return default(T);
-		}
-
-		public void Call(string methodName, params object[] args)
-		{
-			Debug.Log("AndroidJavaObject " + className + "." + methodName + " called (no Java VM)");
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 

@@ -5,51 +5,27 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
 	public class WWWForm
 	{
-		readonly StringBuilder fields = new StringBuilder();
-
-		public void AddField(string fieldName, string value)
-		{
-			if (fields.Length > 0)
-				fields.Append('&');
-			fields.Append(WebUtility.UrlEncode(fieldName)).Append('=').Append(WebUtility.UrlEncode(value));
-		}
-
-		public void AddField(string fieldName, int i)
-		{
-			AddField(fieldName, i.ToString());
-		}
-
 		public byte[] data
 		{
-			get { return Encoding.UTF8.GetBytes(fields.ToString()); }
-		}
-
-		public Dictionary<string, string> headers
-		{
-			get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
+			get { return new byte[0]; }
 		}
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
-		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		volatile bool done;
 		string failure;
 		byte[] body = new byte[0];
-		Dictionary<string, string> received = new Dictionary<string, string>();
 
 		public WWW(string url) : this(url, null, null) { }
 
 		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
-		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
@@ -63,7 +39,6 @@ namespace UnityEngine
 		public string error { get { return done ? failure : null; } }
 		public byte[] bytes { get { return done ? body : new byte[0]; } }
 		public string text { get { return done ? Encoding.UTF8.GetString(body) : ""; } }
-		public Dictionary<string, string> responseHeaders { get { return done ? received : new Dictionary<string, string>(); } }
 
 		async Task Fetch(byte[] postData, Dictionary<string, string> headers)
 		{
@@ -94,16 +69,9 @@ namespace UnityEngine
 						request.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
 					}
 
-					using (var response = await client.SendAsync(request, cancel.Token))
+					using (var response = await client.SendAsync(request))
 					{
-						body = await response.Content.ReadAsByteArrayAsync(cancel.Token);
-						var heads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-						foreach (var h in response.Headers)
-							heads[h.Key] = string.Join(", ", h.Value);
-						foreach (var h in response.Content.Headers)
-							heads[h.Key] = string.Join(", ", h.Value);
-						heads["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
-						received = heads;
+						body = await response.Content.ReadAsByteArrayAsync();
 						if (!response.IsSuccessStatusCode)
 							failure = ((int)response.StatusCode + " " + response.ReasonPhrase).Trim();
 					}
@@ -131,11 +99,6 @@ namespace UnityEngine
 						return null;
 				}
 			return proxy.Contains("://") ? proxy : "http://" + proxy;
-		}
-
-		public void Dispose()
-		{
-			cancel.Cancel();
 		}
 	}
 }

@@ -37,8 +37,6 @@ namespace UnityEngine
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 
 		public float distance { get; internal set; }
-
-		public Vector3 point { get; internal set; }
 	}
 
 	public static class Physics
@@ -63,7 +61,7 @@ namespace UnityEngine
 				if (c.bounds.IntersectRay (ray, out d) && d <= best) {
 					best = d;
 					found = true;
-					hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint (d) };
+					hit = new RaycastHit { collider = c, distance = d };
 				}
 			}
 			return found;

@@ -1,17 +1,10 @@
 // Stand-in for the Unity engine (not Unity's code): the transform hierarchy and its math.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public enum Space
-	{
-		World,
-		Self
-	}
-
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform> ();
 		Transform parentT;
@@ -60,11 +53,6 @@ namespace UnityEngine
 			return children.FirstOrDefault (c => c.name == n);
 		}
 
-		public IEnumerator GetEnumerator ()
-		{
-			return children.ToList ().GetEnumerator ();
-		}
-
 		public Vector3 position {
 			get { return parentT == null ? localPosition : parentT.TransformPoint (localPosition); }
 			set { localPosition = parentT == null ? value : parentT.InverseTransformPoint (value); }
@@ -91,8 +79,6 @@ namespace UnityEngine
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
 		public Vector3 forward {
 			get { return rotation * Vector3.forward; }
 		}
@@ -116,28 +102,14 @@ namespace UnityEngine
 			return rotation * d;
 		}
 
-		public void Translate (Vector3 translation, Space relativeTo = Space.Self)
+		public void Translate (Vector3 translation)
 		{
-			position += relativeTo == Space.Self ? TransformDirection (translation) : translation;
+			position += TransformDirection (translation);
 		}
 
-		public void Translate (float x, float y, float z, Space relativeTo = Space.Self)
+		public void Rotate (Vector3 eulers)
 		{
-			Translate (new Vector3 (x, y, z), relativeTo);
-		}
-
-		public void Rotate (Vector3 eulers, Space relativeTo = Space.Self)
-		{
-			Quaternion q = Quaternion.Euler (eulers);
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * q;
-			else
-				rotation = q * rotation;
-		}
-
-		public void Rotate (float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Rotate (new Vector3 (x, y, z), relativeTo);
+			localRotation = localRotation * Quaternion.Euler (eulers);
 		}
 
 		public void RotateAround (Vector3 point, Vector3 axis, float angle)
