@@ -63,15 +63,6 @@ namespace Game.Tests
 			Engine.Run (1.5f);
 		}
 
-		static void Until (Func<bool> done)
-		{
-			for (int i = 0; i < 3000 && !done (); i++) {
-				Engine.Step ();
-				Thread.Sleep (1);
-			}
-			Assert.True (done ());
-		}
-
 		[Fact]
 		public void Job0_Start_AlertHomePlayLevelZombiePauseHome ()
 		{

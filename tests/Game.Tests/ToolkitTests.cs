@@ -63,16 +63,6 @@ namespace Game.Tests
 
 	public class ToolkitTests : World
 	{
-		static void Until (Func<bool> done)
-		{
-			var sw = Stopwatch.StartNew ();
-			while (!done () && sw.ElapsedMilliseconds < 10000) {
-				Engine.Step ();
-				Thread.Sleep (2);
-			}
-			Assert.True (done ());
-		}
-
 		// Tweens pool controllers in statics; a new world starts with none, as a new process would.
 		static void FreshTweens ()
 		{

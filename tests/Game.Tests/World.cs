@@ -54,6 +54,17 @@ namespace Game.Tests
 			return cam;
 		}
 
+		// Runs frames, in real time too (for answers from the network), until done; ten seconds at most.
+		protected static void Until (Func<bool> done)
+		{
+			var sw = System.Diagnostics.Stopwatch.StartNew ();
+			while (!done () && sw.ElapsedMilliseconds < 10000) {
+				Engine.Step ();
+				System.Threading.Thread.Sleep (2);
+			}
+			Assert.True (done ());
+		}
+
 		protected static void Scene (Action build)
 		{
 			Engine.Build (build);
