@@ -1,6 +1,6 @@
 // Scene 0, "First": the objects that the game keeps across scene loads (InitTheAds, the ads'
 // start; the promotion with its alert data and more-button texture; the start alert with its own
-// camera; the in-house interstitial), and the splash, whose end loads the home screen.
+// camera; the in-house banner and interstitial), and the splash, whose end loads the home screen.
 using PRIDALIN.Ads;
 using PRIDALIN.Promotion;
 using UnityEngine;
@@ -56,6 +56,12 @@ public static class First
 		yes.sharedMaterial = alert.ButtonRenderer.sharedMaterial;
 		alert.Yes = Label ("Label_Text", yes.gameObject, 0, 0, -0.6f);
 		Screens.Add (root);
+
+		// The in-house banner, off until shown.
+		Renderer banner = Plate ("PRIDALINBanner", null, 0, -4.5f, -8);
+		banner.sharedMaterial.mainTexture = new Texture2D (320, 50) { name = "Banner" };
+		banner.enabled = false;
+		banner.gameObject.AddComponent<PRIDALINBannerAd> ();
 
 		// The in-house interstitial covers the view of the screens' cameras while it shows.
 		GameObject interstitial = O ("PRIDALINInterstitial", null, 0, 0, -8, true);

@@ -51,11 +51,13 @@ public static class Scenes
 		return r;
 	}
 
-	// The camera of a screen that faces +z from z = -10, as the home and level-selection scenes have.
+	// The camera of a screen that faces +z from z = -10, as the home and level-selection scenes have;
+	// the ads manager lifts its view above the banner.
 	public static Camera MainCamera ()
 	{
 		GameObject go = O ("Main Camera", null, 0, 0, -10);
 		go.tag = "MainCamera";
+		go.AddComponent<PRIDALIN.Ads.ViewportChangeTarget> ();
 		return go.AddComponent<Camera> ();
 	}
 

@@ -123,20 +123,19 @@ namespace Game.Tests
 		[Fact]
 		public void Ads_InHouseInterstitial_TapClosesIt_DelayHoldsTheNext ()
 		{
-			GameObject inter = null, more = null;
-			Boot (AT.IncentPRIDALIN, 1000, inter: IT.IncentPRIDALIN, extra: () => {
-				more = Button ("More", Vector3.right * 3);
-				inter = Button ("Inter", new Vector3 (0, 0, -5));
-				inter.AddComponent<PRIDALINInterstitialAd> ();
-				inter.GetComponent<Renderer> ().enabled = inter.GetComponent<Collider> ().enabled = false;
-			});
+			// Scene 0 holds the in-house banner and interstitial, as a run has them.
+			InitTheAds.IsInitCompleted = false;
+			Scenes.Register ();
+			Engine.LoadScene (0);
+			Engine.Step ();
+			GameObject inter = Scenes.Get ("PRIDALINInterstitial"), more = Button ("More", Vector3.right * 3);
 			MoreButtonManager.instance.SetMoreButton (more.GetComponent<Renderer> ());
 			Ads.ShowInterstitial ();
 			Assert.True (inter.GetComponent<Renderer> ().enabled);
 			Assert.False (more.GetComponent<Collider> ().enabled);
 			Engine.Tap (inter);
 			Assert.False (inter.GetComponent<Renderer> ().enabled);
-			Assert.True (more.GetComponent<Collider> ().enabled && PRIDALINBannerAd.Instance.isVisible);
+			Assert.True (more.GetComponent<Collider> ().enabled && Scenes.Get ("PRIDALINBanner").GetComponent<Renderer> ().enabled);
 			Ads.ShowInterstitial ();
 			Assert.False (inter.GetComponent<Renderer> ().enabled);
 		}

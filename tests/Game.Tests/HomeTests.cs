@@ -76,6 +76,7 @@ namespace Game.Tests
 			Engine.Run (0.3f);
 			Assert.Equal ("#2LevelSelection", Application.loadedLevelName);
 			Engine.Tap (G ("PRIDALINInterstitial"));
+			Assert.True (G ("PRIDALINBanner").GetComponent<Renderer> ().enabled);
 			Engine.Run (1.5f);
 			Engine.Tap (G ("Level1"));
 			Engine.Run (1.2f);

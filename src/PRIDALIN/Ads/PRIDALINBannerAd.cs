@@ -2,10 +2,17 @@ using UnityEngine;
 
 namespace PRIDALIN.Ads
 {
-	// The in-house banner: the Renderer on its own object, shown in place of the AdMob banner.
+	// The in-house banner: the Renderer on its own object, shown in place of the AdMob banner. It lives
+	// in the first scene and is kept across loads.
 	public class PRIDALINBannerAd : PRIDALINSingleton<PRIDALINBannerAd>
 	{
 		public bool isVisible;
+
+		void Awake ()
+		{
+			PRIDALINHandling.MakeChildOfPRIDALIN (transform);
+			SetDontDestroyOnLoad ();
+		}
 
 		public bool readyToShow {
 			get {
