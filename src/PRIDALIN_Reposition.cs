@@ -32,7 +32,7 @@ public class PRIDALIN_Reposition : MonoBehaviour
 				// Scales the horizontal offset from the view centre by the aspect ratio. Example:
 				// on a 16:9 landscape screen (1.778), x grows by 1.778 / 1.333 ≈ 1.33.
 				pos.x = curent_device_Aspect * ((pos.x) / (Reference_Aspect));
-				_transform.localPosition = centerOfViewTransform.TransformPoint (pos);
+				_transform.position = centerOfViewTransform.TransformPoint (pos);
 				
 				float curret_device_aspect = Camera.main.aspect;
 		

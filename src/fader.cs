@@ -43,15 +43,15 @@ public class fader : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Lerps from transparent to the starting colour by t/TimeToFade. A new colour is applied once
-	/// per second of wait.
+	/// Lerps from transparent to the starting colour by t/TimeToFade. A new colour is applied each
+	/// frame.
 	/// </summary>
 	IEnumerator FadeIn()
 	{
 		for(float t = 0.0f; t < TimeToFade; t += Time.deltaTime)
 		{
 			GetComponent<Renderer>().material.color = Color.Lerp(FadedColor,SolidColor,(t/TimeToFade));
-			yield return new WaitForSeconds(1);
+			yield return null;
 		}
 	}
 	IEnumerator FadeOut()
@@ -59,7 +59,7 @@ public class fader : MonoBehaviour
 		for(float t = 0.0f; t < TimeToFade; t += Time.deltaTime)
 		{
 			GetComponent<Renderer>().material.color = Color.Lerp(SolidColor,FadedColor,t/TimeToFade);
-			yield return new WaitForSeconds(1);
+			yield return null;
 		}
 	}
 	

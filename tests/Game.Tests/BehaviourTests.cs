@@ -41,13 +41,16 @@ namespace Game.Tests
 				var b = Obj ("B", group.transform);
 				Obj ("B1", b.transform).transform.position = new Vector3 (4, 4, 0);
 				Obj ("B2", b.transform).transform.position = new Vector3 (0, 0, 0);
-				wide = Add<PRIDALIN_Reposition> ("Wide");
-				wide.transform.position = new Vector3 (1, 0, 0);
+				var frame = Obj ("Frame");
+				frame.transform.position = new Vector3 (10, 0, 0);
+				wide = Add<PRIDALIN_Reposition> ("Wide", frame.transform);
+				wide.transform.position = new Vector3 (11, 0, 0);
 				wide.centerOfViewTransform = Obj ("Center").transform;
+				wide.centerOfViewTransform.position = frame.transform.position;
 				inScene = Add<PRIDALINBannerAd> ("Banner");
 			});
 			Engine.Step ();
-			Assert.Equal (1.3333f, wide.transform.position.x, 3);
+			Assert.Equal (11.3333f, wide.transform.position.x, 3);
 			Assert.Equal (Vector3.one, wide.transform.localScale);
 			Near (new Vector3 (2, 1, 0), group.transform.GetCenterPositionOfAllChild ());
 			group.transform.CenterOnChildren ();
@@ -60,11 +63,11 @@ namespace Game.Tests
 			Engine.SetScreen (720, 1280);
 			Scene (() => {
 				tall = Add<PRIDALIN_Reposition> ("Tall");
-				tall.transform.position = new Vector3 (1, 0, 0);
+				tall.transform.position = new Vector3 (11, 0, 0);
 				tall.centerOfViewTransform = GameObject.Find ("Center").transform;
 			});
 			Engine.Step ();
-			Assert.Equal (0.75f, tall.transform.position.x, 3);
+			Assert.Equal (10.75f, tall.transform.position.x, 3);
 			Assert.Equal (0.75f, tall.transform.localScale.x, 3);
 		}
 
@@ -107,12 +110,12 @@ namespace Game.Tests
 			Engine.Run (0.4f);
 			Assert.False (splash.gameObject.activeSelf || level.gameObject.activeSelf || play.gameObject.activeSelf);
 			Engine.Key (KeyCode.A);
-			Assert.Equal (0f, Alpha (coFade));
+			Assert.True (Alpha (coFade) < 0.01f);
 			Engine.Run (2.1f);
 			Assert.True (Alpha (keyFade) <= 0 && !keyFade.isFadingOut);
-			Assert.True (Alpha (coFade) > 0 && Alpha (coFade) < 0.05f);
+			Assert.True (Alpha (coFade) > 0.95f && Alpha (coFade) < 1);
 			Engine.Key (KeyCode.S);
-			Assert.Equal (1f, Alpha (coFade));
+			Assert.True (Alpha (coFade) > 0.99f);
 			Engine.Run (2.1f);
 			Assert.True (Alpha (keyFade) >= 1 && !keyFade.isFadingIn);
 			Engine.Key (KeyCode.A);
