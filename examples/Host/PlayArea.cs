@@ -12,7 +12,6 @@ public static class PlayArea
 	public static TouchToKill Center;
 	public static GameObject[] Zombies;
 	public static GameObject Civilian, LevelComplete, LevelFailed, PauseScreen, PowerStation, Fader;
-	public static PlayerLife House;
 	public static GameObject[] Lives;
 	public static LevelFinishTracking Controller;
 
@@ -129,7 +128,7 @@ public static class PlayArea
 		mid.AddComponent<MTriger> ();
 		Trigger ("LTriger", -6, 0, 0.5f, 9).AddComponent<LTriger> ();
 		Trigger ("RTriger", 6, 0, 0.5f, 9).AddComponent<RTriger> ();
-		House = Trigger ("House", 0, -4, 11.4f, 0.5f).AddComponent<PlayerLife> ();
+		PlayerLife house = Trigger ("House", 0, -4, 11.4f, 0.5f).AddComponent<PlayerLife> ();
 
 		// Two zombies and a civilian, each with a feet collider that the triggers see.
 		string[] people = { "girl1", "man2", "Civiloun1" };
@@ -256,7 +255,7 @@ public static class PlayArea
 		var rc = LevelComplete.AddComponent<ResetAfterLevelComplete> ();
 		rc.ZombieCenter = center;
 		rc.PowerStation = PowerStation;
-		rc.LifeBar = House.gameObject;
+		rc.LifeBar = house.gameObject;
 		rc.Controller = controller;
 		rc.StarCam = starCam;
 		rc.FireBall = fireBall;
@@ -278,7 +277,7 @@ public static class PlayArea
 		var rf = LevelFailed.AddComponent<ResetAllAfterLevelFailed> ();
 		rf.ZombieCenter = center;
 		rf.PowerStation = PowerStation;
-		rf.LifeBar = House.gameObject;
+		rf.LifeBar = house.gameObject;
 		rf.Controller = controller;
 		Blinking ("FailedTitle", LevelFailed);
 		var go = O ("GameOver", LevelFailed, 0, 0, 0).AddComponent<GameOver> ();
@@ -319,10 +318,10 @@ public static class PlayArea
 		Center.BaseToSound = sound;
 		Center.FaderObj = Fader;
 		Center.killToLevelComplete = Enumerable.Range (1, 60).Select (n => 10 + n).ToArray ();
-		House.LevelFailed = LevelFailed;
-		House.lifeBar = Lives;
-		House.FaderObj = Fader;
-		House.ZombieCenter = center;
-		House.UPA = upa;
+		house.LevelFailed = LevelFailed;
+		house.lifeBar = Lives;
+		house.FaderObj = Fader;
+		house.ZombieCenter = center;
+		house.UPA = upa;
 	}
 }

@@ -52,13 +52,13 @@ public static class GoogleMobileAd
 	public static bool LoadsFail = false;
 
 	public static bool IsInited { get; private set; }
-	public static bool IsInterstitialReady { get; private set; }
 	public static string BannersUnitID { get; private set; }
 	public static string InterstisialsUnitID { get; private set; }
 	public static int InterstitialsShown { get; private set; }
 
 	private static readonly EventListeners listeners = new EventListeners ();
 	private static GoogleMobileAdDriver driver;
+	private static bool interstitialReady;
 	private static int nextBannerId = 1;
 
 	// Not in the plugin: lets a host start a fresh session (listeners, state and the fail switch).
@@ -66,7 +66,7 @@ public static class GoogleMobileAd
 	{
 		LoadsFail = false;
 		IsInited = false;
-		IsInterstitialReady = false;
+		interstitialReady = false;
 		BannersUnitID = null;
 		InterstisialsUnitID = null;
 		InterstitialsShown = 0;
@@ -103,10 +103,10 @@ public static class GoogleMobileAd
 	{
 		Later (delegate {
 			if (LoadsFail) {
-				IsInterstitialReady = false;
+				interstitialReady = false;
 				listeners.Dispatch ("on_interstitial_ad_failed_loading");
 			} else {
-				IsInterstitialReady = true;
+				interstitialReady = true;
 				listeners.Dispatch ("on_interstitial_ad_loaded");
 			}
 		});
@@ -115,11 +115,11 @@ public static class GoogleMobileAd
 	// The ad is shown and dismissed at once: on_interstitial_ad_closed fires before this returns.
 	public static void ShowInterstitialAd ()
 	{
-		if (!IsInterstitialReady) {
+		if (!interstitialReady) {
 			Debug.Log ("GoogleMobileAd: no interstitial loaded to show");
 			return;
 		}
-		IsInterstitialReady = false;
+		interstitialReady = false;
 		InterstitialsShown++;
 		Debug.Log ("GoogleMobileAd: showing interstitial " + InterstisialsUnitID);
 		listeners.Dispatch ("on_interstitial_ad_closed");

@@ -18,8 +18,7 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public enum HideFlags

@@ -295,7 +295,7 @@ namespace UnityEngine
 				Input.mousePosition = t.position;
 				if (t.phase == TouchPhase.Began)
 					Input.buttons [0] = Input.buttonsDown [0] = true;
-				else if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) {
+				else if (t.phase == TouchPhase.Ended) {
 					Input.buttons [0] = false;
 					Input.buttonsUp [0] = true;
 				}

@@ -47,7 +47,7 @@ namespace UnityEngine
 				using (var handler = new HttpClientHandler())
 				using (var client = new HttpClient(handler))
 				{
-					string proxy = Proxy(new Uri(url).Host);
+					string proxy = Proxy();
 					if (proxy != null)
 						handler.Proxy = new WebProxy(proxy);
 					else
@@ -84,20 +84,12 @@ namespace UnityEngine
 			done = true;
 		}
 
-		// HTTP_PROXY/http_proxy for every host but those that NO_PROXY/no_proxy lists (names or domain suffixes).
-		static string Proxy(string host)
+		// HTTP_PROXY/http_proxy, for every host.
+		static string Proxy()
 		{
 			string proxy = Environment.GetEnvironmentVariable("HTTP_PROXY") ?? Environment.GetEnvironmentVariable("http_proxy");
-			string noProxy = Environment.GetEnvironmentVariable("NO_PROXY") ?? Environment.GetEnvironmentVariable("no_proxy");
 			if (string.IsNullOrEmpty(proxy))
 				return null;
-			if (noProxy != null)
-				foreach (string entry in noProxy.Split(','))
-				{
-					string n = entry.Trim().TrimStart('.');
-					if (n == "*" || (n.Length > 0 && (host == n || host.EndsWith("." + n))))
-						return null;
-				}
 			return proxy.Contains("://") ? proxy : "http://" + proxy;
 		}
 	}

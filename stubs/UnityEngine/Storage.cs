@@ -20,7 +20,7 @@ namespace UnityEngine
 			get { return Path.Combine(Application.persistentDataPath, FileName); }
 		}
 
-		// One line per key: type letter (i, f, s), escaped key, escaped value, tab-separated.
+		// One line per key: type letter (i, s), escaped key, escaped value, tab-separated.
 		static Dictionary<string, object> Prefs
 		{
 			get
@@ -40,8 +40,6 @@ namespace UnityEngine
 						string value = Uri.UnescapeDataString(parts[2]);
 						if (parts[0] == "i")
 							prefs[key] = int.Parse(value, CultureInfo.InvariantCulture);
-						else if (parts[0] == "f")
-							prefs[key] = float.Parse(value, CultureInfo.InvariantCulture);
 						else
 							prefs[key] = value;
 					}
@@ -82,9 +80,8 @@ namespace UnityEngine
 			var text = new StringBuilder();
 			foreach (var pair in Prefs)
 			{
-				string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
-				string value = pair.Value is float ? ((float)pair.Value).ToString("R", CultureInfo.InvariantCulture)
-					: Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+				string type = pair.Value is int ? "i" : "s";
+				string value = Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
 				text.Append(type).Append('\t').Append(Uri.EscapeDataString(pair.Key)).Append('\t')
 					.Append(Uri.EscapeDataString(value)).Append('\n');
 			}
