@@ -1,7 +1,7 @@
 // Plays Unity's part for the game's build order (Scenes): with no argument it starts at scene 0,
 // which goes on to the home screen; with a level name (Level1 to Level60) it starts in the play
-// area on that level. It runs frames at 60 per second and reads commands from standard input:
-//   tap NAME | key NAME | wait SECONDS | show | quit
+// area on that level. It runs frames at 60 per second, until `quit` or the game quits, and reads
+// commands from standard input: tap NAME | key NAME | wait SECONDS | show | quit
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -34,7 +34,7 @@ static class Program
 			lines.CompleteAdding ();
 		}) { IsBackground = true }.Start ();
 		int hold = 0;
-		while (true) {
+		while (!Engine.QuitCalled) {
 			string line;
 			if (hold == 0 && lines.TryTake (out line)) {
 				string[] w = line.Trim ().Split (new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
@@ -79,8 +79,9 @@ static class Program
 				Console.WriteLine ("  " + t.name + ": " + t.text.Replace ("\n", "\\n"));
 		var screens = Scenes.Screens.Where (s => s != null && s.activeInHierarchy).Select (s => s.name).ToList ();
 		GameObject ad;
-		if (Scenes.All.TryGetValue ("PRIDALINInterstitial", out ad) && ad != null && ad.GetComponent<Renderer> ().enabled)
-			screens.Add (ad.name);
+		foreach (string name in new[] { "PRIDALINBanner", "PRIDALINInterstitial" })
+			if (Scenes.All.TryGetValue (name, out ad) && ad != null && ad.GetComponent<Renderer> ().enabled)
+				screens.Add (ad.name);
 		Console.WriteLine ("  screens: " + (screens.Any () ? string.Join (", ", screens) : "none"));
 		if (Application.loadedLevel == 1)
 			Console.WriteLine ("  main screen at " + Scenes.Get ("MainScreen").transform.position + ", shop screen at " + Scenes.Get ("ShopScreen").transform.position);
