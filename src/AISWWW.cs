@@ -6,8 +6,8 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// Downloads a URL through a coroutine and caches the bytes on disk. The key is the URL hash plus
-/// the version, so changing the version forces a new download.
+/// Downloads a URL through a coroutine and caches the bytes on disk. The key is the hash of the URL
+/// (with any form data and headers) plus the version, so changing the version forces a new download.
 /// </summary>
 public class AISWWW
 {
@@ -165,7 +165,12 @@ public class AISWWW
 				{
 					
 						#region Create Acccess To Cache
-						int id = www.m_url.GetHashCode ();
+						// The form data and headers join the URL in the key, so two requests to one
+						// URL with different data are cached apart.
+						string key = www.m_url;
+						if (www.m_formData != null) key += System.Convert.ToBase64String (www.m_formData);
+						if (www.m_headers != null) key += string.Join ("&", www.m_headers);
+						int id = key.GetHashCode ();
 						// Example: a URL with hash 12345 and version "2" is stored as "12345_2".
 						// Older versions stay on disk, since nothing here deletes them.
 						var fileName = PathOfCache + id + "_" + www.m_version;
@@ -183,7 +188,7 @@ public class AISWWW
 								m_www = new WWW (www.m_url);
 						} else if (www.m_headers == null && www.m_formData != null) {
 								m_www = new WWW (www.m_url, www.m_formData);
-						} else if (www.m_headers != null && www.m_formData != null) {
+						} else if (www.m_headers != null) {
 								m_www = new WWW (www.m_url, www.m_formData, www.m_headers);
 						}
 
@@ -207,6 +212,7 @@ public class AISWWW
 				
 								#endregion
 						}
+						m_www.Dispose ();
 				}
 		
 				#endregion

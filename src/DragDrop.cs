@@ -20,6 +20,6 @@ public class DragDrop : MonoBehaviour {
         // The 0.2 px downward shift is applied the same way on press and drag.
         Vector3 curScreenPoint = new Vector3(InputX.mousePosition.x, InputX.mousePosition.y-0.2f, screenPoint.z);
         Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint);
-        transform.position = curPosition;
+        transform.position = curPosition + offset;
     }
 }

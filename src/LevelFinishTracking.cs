@@ -96,7 +96,7 @@ public class LevelFinishTracking : MonoBehaviour
         LevelBall.transform.localPosition = BallDefaultV3Position;
         TempVector.z = BallDefaultV3Position.z;
 
-        score = 0;
+        score = TempScore = FinalScore = 0;
         ScoreText.text = "Score : " + score;
 
         for (int i = 0; i < IncresedPowerOnce.Length; i++)
@@ -116,7 +116,7 @@ public class LevelFinishTracking : MonoBehaviour
         LevelBall.transform.localPosition = BallDefaultV3Position;
         TempVector.z = BallDefaultV3Position.z;
 
-        score = 0;
+        score = TempScore = FinalScore = 0;
         ScoreText.text = "Score : " + score;
     }
 
@@ -151,7 +151,7 @@ public class LevelFinishTracking : MonoBehaviour
 
     void ResetAllPower()
     {
-        for (int i = 0; i < IncresedPowerOnce.Length-1; i++)
+        for (int i = 0; i < IncresedPowerOnce.Length; i++)
         {
             IncresedPowerOnce[i] = false; 
         }
@@ -187,7 +187,7 @@ public class LevelFinishTracking : MonoBehaviour
                 IncresedPowerOnce[1] = true;
             }
         }
-        else if (!IncresedPowerOnce[2])
+        if (!IncresedPowerOnce[2])
         {
             if (score >= 3000)
             {
@@ -197,7 +197,7 @@ public class LevelFinishTracking : MonoBehaviour
                 IncresedPowerOnce[2] = true;
             }
         }
-        else if (!IncresedPowerOnce[3])
+        if (!IncresedPowerOnce[3])
         {
             if (score >= 5000)
             {
@@ -208,7 +208,7 @@ public class LevelFinishTracking : MonoBehaviour
             }
         }
 
-        else if (!IncresedPowerOnce[4])
+        if (!IncresedPowerOnce[4])
         {
             if (score >= 7000)
             {

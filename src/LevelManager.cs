@@ -68,7 +68,7 @@ public class LevelManager : MonoBehaviour {
 	}
 	
 	void DisableCollider() {
-		for(int i = 0; i < ClickableItem.Length-1; i++) {
+		for(int i = 0; i < ClickableItem.Length; i++) {
 			ClickableItem[i].GetComponent<Collider>().enabled = false;
 		}
 		for(int i = 0; i < LevelButtonList.Count; i++) {

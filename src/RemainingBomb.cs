@@ -124,9 +124,9 @@ void Awake()
 	// Update is called once per frame
 	void Update ()
 	{
-			remainBomb2=remainBomb;
-			remainLight2=remainLight;
-			remainMeat2=remainMeat;
+			if(gameObject.name=="BombLable") remainBomb2=remainBomb;
+			else if(gameObject.name=="LightLable") remainLight2=remainLight;
+			else if(gameObject.name=="MeatLable") remainMeat2=remainMeat;
 	
 	}
 	void  DescreaseBombByOne()

@@ -303,6 +303,7 @@ public class TouchToKill : MonoBehaviour {
              }
              
          }
+         else IsNextLevelUnlocked = true;    // level 60 has no next level to unlock
            
           if (!IsNextLevelUnlocked)
           {

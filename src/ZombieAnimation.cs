@@ -139,7 +139,7 @@ public class ZombieAnimation : MonoBehaviour {
 
                     if (Vector3.Distance(target.transform.position, transform.localPosition) > maxDistance)
                     {
-                                              transform.position = Vector3.Lerp(target.transform.position, transform.position, 1);
+                                              transform.position = Vector3.Lerp(transform.position, target.transform.position, Time.deltaTime * Speed * TimeController);
                     }
 
                 }

@@ -45,7 +45,7 @@ public class ZombieDeathMSG : MonoBehaviour {
 		
 		if(this.gameObject.name == "man1" || this.gameObject.name == "man2")
 		{
-			if( this.GetComponent<Animation>().IsPlaying("WalkG"))
+			if( this.GetComponent<Animation>().IsPlaying("WalkM"))
 			{
 				this.GetComponent<Animation>().Stop();
 			}

@@ -50,8 +50,8 @@ public class touch4 : MonoBehaviour
 
         Vector3 curPosition = cam.ScreenToWorldPoint(newvect);
 
-        // The item's centre follows the cursor at the depth recorded on press.
-        transform.position = curPosition;
+        // The item keeps the offset from the cursor that it had on press, at the depth recorded then.
+        transform.position = curPosition + offset;
 
     }
 

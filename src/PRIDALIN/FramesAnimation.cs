@@ -56,10 +56,9 @@ namespace PRIDALIN
 				{
 						if (currentAnimationState == AnimationState.NONE) {
 								RevertToInitialState ();
-								// The delay grows with the frame count. Example: 24 frames at
-								// SpeedMultiplier 1 gives 1 second per step; a multiplier of 2
-								// halves it.
-								delayBetweenAnimation = idealFrameRate * textureArray.Length / SpeedMultiplier;
+								// One step per frame at 24 frames a second. Example: SpeedMultiplier
+								// 1 gives 1/24 s per step; a multiplier of 2 halves it.
+								delayBetweenAnimation = idealFrameRate / SpeedMultiplier;
 								currentAnimationState = AnimationState.PLAYING;
 								Invoke ("AnimationProcess", delayBetweenAnimation);
 						}

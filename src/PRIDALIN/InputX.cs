@@ -242,10 +242,10 @@ namespace PRIDALIN {
 		}
 
 		public static void SimulateGetMouseButton(int index, Vector2 mousePosition) {
+			isMouse[index] = true;
 			if (!MousePointerObj.activeInHierarchy)
 				MousePointerObj.SetActive (true);
 			PlotPointer (mousePosition);
-			_isMouse[index] = true;
 			lastMousePosition = mousePosition;
 		}
 

@@ -45,7 +45,7 @@ namespace PRIDALIN {
 		 */
 		public void AddData(string key, string value) {
 			if (this.currentFormat == Format.XML) {
-				this.theRequestString += "<" + key + ">" + value + "</" + key + ">\n";
+				this.theRequestString += "<" + key + ">" + System.Security.SecurityElement.Escape(value) + "</" + key + ">\n";
 			}
 		}
 		

@@ -17,7 +17,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class WWW
+	public class WWW : IDisposable
 	{
 		volatile bool done;
 		string failure;
@@ -82,6 +82,12 @@ namespace UnityEngine
 				failure = e.Message;
 			}
 			done = true;
+		}
+
+		// Lets go of the answer's bytes, as Unity frees its native buffers.
+		public void Dispose()
+		{
+			body = new byte[0];
 		}
 
 		// HTTP_PROXY/http_proxy, for every host.

@@ -26,6 +26,7 @@ namespace Game.Tests
 			GoogleMobileAd.Reset ();
 			InitTheAds.IsInitCompleted = false;
 			PRIDALINAdmanager.IsAdmobBannerLoaded = false;
+			typeof(PRIDALINAdmanager).GetField ("m_AdBanner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue (null, null);
 			Camera cam = null;
 			Scene (() => {
 				cam = MainCamera ();
@@ -47,6 +48,9 @@ namespace Game.Tests
 			Camera cam = Boot (AT.AdmobOnly, extra: () => GoogleMobileAd.addEventListener ("on_interstitial_ad_closed", e => during = AudioListener.volume));
 			Ads.CameraViewPort = 0.1f;
 			Assert.True (InitTheAds.IsInitCompleted && Ads.IsInitDone && GoogleMobileAd.IsInited);
+			// AdMob only: no in-house banner, nor room for one, before the AdMob banner loads.
+			Ads.ShowBannerAd ();
+			Assert.Equal (0f, cam.rect.y);
 			Assert.Equal ("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX", GoogleMobileAd.BannersUnitID);
 			Assert.Equal ("ca-app-pub-XXXXXXXXXXXXXXXX/YYYYYYYYYY", GoogleMobileAd.InterstisialsUnitID);
 			Engine.Step ();
@@ -183,9 +187,11 @@ namespace Game.Tests
 			Directory.CreateDirectory (dir);
 			string json = "{\"Android_BannerLocation\":1,\"Android_BannerID\":\"B1\",\"Android_IntertitialID\":\"I1\"}";
 			File.WriteAllText (Path.Combine (dir, "AdMobSettings.txt"), json.EncodeBase64String ().EncodeBase64String ());
+			Camera cam;
 			try {
 				Engine.ResourcesPath = dir;
-				Boot (AT.AdmobOnly);
+				cam = Boot (AT.AdmobOnly);
+				Ads.CameraViewPort = 0.1f;
 				Engine.Step ();
 			} finally {
 				Engine.ResourcesPath = "Resources";
@@ -194,6 +200,26 @@ namespace Game.Tests
 			Assert.Equal ("B1", GoogleMobileAd.BannersUnitID);
 			Assert.Equal ("B1\n\nI1", Ads.AdmobIDsToString ());
 			Assert.Equal (1, Count ("showing banner 1 (SMART_BANNER, UpperCenter)"));
+			// The banner covers the top, so the view moves down.
+			Assert.Equal (-0.1f, cam.rect.y);
+		}
+
+		[Fact]
+		public void Ads_InHouseBannerType_ShowAdsHidesAndShowsIt ()
+		{
+			Renderer banner = null;
+			Camera cam = Boot (AT.IncentPRIDALIN, extra: () => {
+				banner = Button ("Banner", Vector3.zero).GetComponent<Renderer> ();
+				banner.sharedMaterial = new Material (Shader.Find ("Diffuse")) { mainTexture = new Texture2D (320, 50) };
+				banner.gameObject.AddComponent<PRIDALINBannerAd> ();
+			});
+			Ads.CameraViewPort = 0.1f;
+			Ads.ShowAds (true);
+			Assert.True (banner.enabled && PRIDALINBannerAd.Instance.isVisible);
+			Assert.Equal (0.1f, cam.rect.y);
+			Ads.ShowAds (false);
+			Assert.False (banner.enabled);
+			Assert.Equal (0f, cam.rect.y);
 		}
 	}
 }

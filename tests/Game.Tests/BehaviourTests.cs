@@ -208,8 +208,10 @@ namespace Game.Tests
 			});
 			Engine.Step ();
 			Assert.Equal (60, Application.targetFrameRate);
-			Engine.PointerDown (drag);
-			Engine.PointerMove (cam.WorldToScreenPoint (new Vector3 (2, 1, 0)));
+			// Pressed off its centre, the object keeps that grip while dragged.
+			var grip = new Vector2 (10, 0);
+			Engine.PointerDown (Engine.ScreenPoint (drag) + grip);
+			Engine.PointerMove ((Vector2)cam.WorldToScreenPoint (new Vector3 (2, 1, 0)) + grip);
 			Near (new Vector3 (2, 1, 0), drag.transform.position);
 			Engine.PointerUp ();
 			Vector2 from = Engine.ScreenPoint (picked);

@@ -333,6 +333,12 @@ namespace Game.Tests
 			Assert.True (PRIDALINBannerAd.Instance.isVisible);
 			Engine.Run (1.1f);
 			Assert.False (Alert.gameObject.activeSelf);
+			// Scene 0 loaded again: its second alert goes, and the kept one stays hidden.
+			Engine.LoadScene (0);
+			Engine.Run (0.1f);
+			Transform kept = Alert.transform.parent;
+			Assert.Single (Enumerable.Range (0, kept.childCount), i => kept.GetChild (i).name == "PRIDALINStartAlert");
+			Assert.False (Alert.gameObject.activeSelf);
 		}
 
 		[Fact]

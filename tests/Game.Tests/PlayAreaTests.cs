@@ -132,9 +132,17 @@ namespace Game.Tests
 			Assert.Equal (2, Kills);
 			Engine.Run (2);
 			Assert.Equal ("14", Text ("LightLable"));
-			Drag (G ("Meat"), new Vector3 (-4, 0, 1));
+			// Pressed off its centre, the meat keeps that grip while dragged.
+			GameObject meat = G ("Meat");
+			var grip = new Vector2 (0, 8);
+			Engine.PointerDown (Engine.ScreenPoint (meat) + grip);
+			Engine.PointerMove ((Vector2)PlayArea.Cam.WorldToScreenPoint (new Vector3 (-4, 0, 1)) + grip);
+			Engine.PointerUp ();
+			Assert.True (Vector3.Distance (new Vector3 (-4, 0, 1), meat.transform.position) < 0.02f, meat.transform.position.ToString ());
+			float away = Vector3.Distance (Girl.transform.position, meat.transform.position);
 			Engine.Run (1);
 			Assert.InRange (Girl.transform.eulerAngles.y, 200, 260);
+			Assert.True (Vector3.Distance (Girl.transform.position, meat.transform.position) < away - 0.5f);
 			Assert.Equal (180, PlayArea.Civilian.transform.eulerAngles.y, 1);
 			Engine.Run (1);
 			Assert.Equal ("14", Text ("MeatLable"));
@@ -152,6 +160,8 @@ namespace Game.Tests
 			Assert.Equal ("40", Text ("LightLable"));
 			Assert.Equal ("55", Text ("MeatLable"));
 			Assert.Equal (55, PlayerPrefs.GetInt ("CurrentMeat"));
+			Engine.Step ();
+			Assert.Equal ((40, 40, 55), (RemainingBomb.remainBomb2, RemainingBomb.remainLight2, RemainingBomb.remainMeat2));
 		}
 
 		[Fact]
@@ -374,6 +384,12 @@ namespace Game.Tests
 			Assert.Equal ("Level  60", Text ("LevelText"));
 			Assert.False (G ("NextLevel").GetComponent<Collider> ().enabled || G ("NextLevel").GetComponent<Renderer> ().enabled);
 			Assert.True (G ("PreviousLevel").GetComponent<Collider> ().enabled);
+			// Level 60 has no next level: an unlock keeps the saved levels and its high score.
+			string saved = PlayerPrefs.GetString ("SavedLevel");
+			int best = PlayerPrefs.GetInt ("Level60HighScore");
+			PlayArea.Center.SendMessage ("UnlockNextLevel");
+			Engine.Run (0.2f);
+			Assert.Equal ((saved, best), (PlayerPrefs.GetString ("SavedLevel"), PlayerPrefs.GetInt ("Level60HighScore")));
 		}
 
 		[Fact]

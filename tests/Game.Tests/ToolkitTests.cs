@@ -195,7 +195,7 @@ namespace Game.Tests
 			Assert.Equal (new Vector3 (5, 2, 0), t.localPosition);
 		}
 
-		static FramesAnimation Frames (Texture2D[] tex, bool loop)
+		static FramesAnimation Frames (Texture2D[] tex, bool loop, float speed)
 		{
 			FramesAnimation fa = null;
 			Scene (() => {
@@ -205,7 +205,7 @@ namespace Game.Tests
 				fa.textureArray = tex;
 				fa.rendererDelegate = go.GetComponent<Renderer> ();
 				fa.doLoopAnimation = loop;
-				fa.SpeedMultiplier = 0.5f;
+				fa.SpeedMultiplier = speed;
 			});
 			return fa;
 		}
@@ -216,7 +216,8 @@ namespace Game.Tests
 		public void Job28_FramesAnimation_StartPauseResumeStopLoop ()
 		{
 			var tex = Textures (3);
-			FramesAnimation fa = Frames (tex, true);
+			// 1/24 s a step at speed 1: 0.25 s at 1/6.
+			FramesAnimation fa = Frames (tex, true, 1f / 6);
 			Material m = fa.rendererDelegate.sharedMaterial;
 			fa.StartAnimation ();
 			Assert.Same (tex [0], m.mainTexture);
@@ -244,7 +245,7 @@ namespace Game.Tests
 		public void FramesAnimation_PauseResumeTimingOneShotAndOwnMaterial ()
 		{
 			var tex = Textures (2);
-			FramesAnimation fa = Frames (tex, false);
+			FramesAnimation fa = Frames (tex, false, 0.25f);
 			Material shared = fa.rendererDelegate.sharedMaterial;
 			fa.StartAnimation ();
 			Engine.Run (0.3f);
@@ -357,12 +358,16 @@ namespace Game.Tests
 				InputX.enabled = true;
 				InputX.simulationEnabled = true;
 				Assert.False (InputX.GetMouseButton (0));
-				var tex = new Texture2D (4, 4);
-				InputX.SetMousePointerTexture2D (tex);
-				// As in a new process, where nothing has touched InputX yet.
+				// As in a new process, where nothing has touched InputX yet: a hold, then a press.
+				foreach (string n in new[] { "instance", "MousePointerObj", "MousePointer", "pointerCamera", "_isMouse", "_isMouseDown", "_isMouseUp" })
+					typeof(InputX).GetField (n, BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
+				InputX.SimulateGetMouseButton (0, new Vector2 (640, 360));
+				Assert.True (InputX.GetMouseButton (0));
 				typeof(InputX).GetField ("_isMouseDown", BindingFlags.NonPublic | BindingFlags.Static).SetValue (null, null);
 				InputX.SimulateGetMouseButtonDown (0, new Vector2 (640, 360));
 				Assert.True (InputX.GetMouseButtonDown (0) && InputX.GetMouseButton (0));
+				var tex = new Texture2D (4, 4);
+				InputX.SetMousePointerTexture2D (tex);
 				Assert.Equal (new Vector2 (640, 360), InputX.mousePosition);
 				GameObject pointer = UnityEngine.Object.FindObjectsOfType<Renderer> ().Single (x => x.sharedMaterial != null && x.sharedMaterial.mainTexture == tex).gameObject;
 				float x0 = pointer.transform.position.x;
@@ -492,7 +497,11 @@ namespace Game.Tests
 
 		static AISWWW Fetch (string url, string version = "1")
 		{
-			var w = new AISWWW (url, version);
+			return Fetch (new AISWWW (url, version));
+		}
+
+		static AISWWW Fetch (AISWWW w)
+		{
 			bool done = false;
 			w.Load (() => done = true);
 			Until (() => done);
@@ -516,6 +525,13 @@ namespace Game.Tests
 					Assert.Equal (2 + i, srv.Count);
 				}
 				Assert.Empty (Directory.GetFiles (AISWWW.GetPathOfCache (), bad.GetHashCode () + "_*"));
+				// Headers with no data make a GET; POSTs to one URL are cached by their data.
+				Assert.Equal ("v3", Fetch (new AISWWW (srv.Url + "h", (byte[])null, new Dictionary<string, string> { { "X-Game", "1" } })).text);
+				Assert.StartsWith ("GET /h", srv.Got.Last ());
+				string post = srv.Url + "p";
+				Assert.Equal ("v4", Fetch (new AISWWW (post, new byte[] { 1 }, null)).text);
+				Assert.Equal ("v5", Fetch (new AISWWW (post, new byte[] { 2 }, null)).text);
+				Assert.Equal ("v4", Fetch (new AISWWW (post, new byte[] { 1 }, null)).text);
 			}
 		}
 

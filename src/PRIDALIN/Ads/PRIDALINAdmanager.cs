@@ -174,7 +174,7 @@ namespace PRIDALIN.Ads
 
 			// CameraViewPort is the banner height as a fraction of the screen. For example, a 100
 			// px banner on a 1920 px screen gives about 0.052, and setShrinkedViewport lifts each
-			// camera's rect by that much.
+			// camera's rect by that much (or lowers it, for a top banner).
 			float banner_height = BannerAdBridge.Call<float> ("GetSamrtBannerHeight");
 
 			float bannerHeightRatio_1 = banner_height / Screen.height;
@@ -239,7 +239,8 @@ namespace PRIDALIN.Ads
 				Debug.Log ("Changing : " + cameras [i].name);
 				if (camera != null) {							
 					Rect rect = camera.rect;
-					rect.y = CameraViewPort;													
+					// A top banner (location 1) lowers the view instead.
+					rect.y = admobSettings.Android_BannerLocation == 1 ? -CameraViewPort : CameraViewPort;													
 					camera.rect = rect;
 				}					
 			}		
@@ -254,8 +255,8 @@ namespace PRIDALIN.Ads
 			Debug.Log ("InitializeAll Start");
 
 			isFirstRun = interstitialData.loadFirstTime;
-			// With these types no AdMob banner is created and m_AdBanner stays null, so ShowAds
-			// returns early.
+			// With these types no AdMob banner is created and m_AdBanner stays null; ShowAds then
+			// returns early, but for the in-house type.
 			if (bannerAdData.adType == BannerAdData.AdTypes.UnityAds|| bannerAdData.adType == BannerAdData.AdTypes.IncentPRIDALIN) {
 				return;
 			}
@@ -405,7 +406,7 @@ namespace PRIDALIN.Ads
 			canShow = show;
 			if(m_AdBanner !=null)
 			m_AdBanner.ShowOnLoad=show;
-			if (m_IsInitDone==false || m_AdBanner == null) {				
+			if (m_IsInitDone==false || m_AdBanner == null && bannerAdData.adType != BannerAdData.AdTypes.IncentPRIDALIN) {				
 				return;
 			}
 
@@ -421,6 +422,7 @@ namespace PRIDALIN.Ads
 					}
 				}
 			} else {			
+				if (m_AdBanner != null)
 				m_AdBanner.Hide ();	
 				setFullScreenViewport ();
 				PRIDALINBannerAd.Instance.ShowPRIDALINBanner (false);
@@ -444,7 +446,7 @@ namespace PRIDALIN.Ads
 					m_AdBanner.Show ();
 					setShrinkedViewport ();
 					PRIDALINBannerAd.Instance.ShowPRIDALINBanner (false);
-				} else {
+				} else if (bannerAdData.adType == BannerAdData.AdTypes.Both) {
 					setShrinkedViewport ();
 					PRIDALINBannerAd.Instance.ShowPRIDALINBanner (true);
 				}

@@ -16,6 +16,7 @@ namespace PRIDALIN.Button
 			if (!InputX.enabled) return;
 
 			wasDown = true;
+			StopAllCoroutines();
 			StartCoroutine(MouseDown());
 
 			if (triggerOn == TriggerOn.Down)

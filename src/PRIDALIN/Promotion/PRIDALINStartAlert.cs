@@ -69,7 +69,7 @@ namespace PRIDALIN.Promotion
             }
             else if (Instance != this)
             {
-                Destroy(this);
+                Destroy(this.gameObject);
             }
         }
         void Start()
