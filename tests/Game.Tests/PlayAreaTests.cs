@@ -134,10 +134,7 @@ namespace Game.Tests
 			Assert.Equal ("14", Text ("LightLable"));
 			// Pressed off its centre, the meat keeps that grip while dragged.
 			GameObject meat = G ("Meat");
-			var grip = new Vector2 (0, 8);
-			Engine.PointerDown (Engine.ScreenPoint (meat) + grip);
-			Engine.PointerMove ((Vector2)PlayArea.Cam.WorldToScreenPoint (new Vector3 (-4, 0, 1)) + grip);
-			Engine.PointerUp ();
+			Drag (meat, new Vector3 (-4, 0, 1), new Vector2 (0, 8));
 			Assert.True (Vector3.Distance (new Vector3 (-4, 0, 1), meat.transform.position) < 0.02f, meat.transform.position.ToString ());
 			float away = Vector3.Distance (Girl.transform.position, meat.transform.position);
 			Engine.Run (1);
@@ -461,10 +458,11 @@ namespace Game.Tests
 			Engine.Run (1.6f);
 		}
 
-		static void Drag (GameObject item, Vector3 to)
+		// Presses the item at grip pixels from its centre and lets go with that grip over the point.
+		static void Drag (GameObject item, Vector3 to, Vector2 grip = default(Vector2))
 		{
-			Engine.PointerDown (item);
-			Engine.PointerMove (PlayArea.Cam.WorldToScreenPoint (to));
+			Engine.PointerDown (Engine.ScreenPoint (item) + grip);
+			Engine.PointerMove ((Vector2)PlayArea.Cam.WorldToScreenPoint (to) + grip);
 			Engine.PointerUp ();
 		}
 
