@@ -32,10 +32,9 @@ public class ClickToPauseGame : MonoBehaviour {
             if (Physics.Raycast(ray, out hit))
             {
                 Debug.DrawLine(transform.position, ray.direction * 1000, Color.yellow);
-                Collider coll = hit.collider;
-                string name = coll.name;
+                string hitName = hit.collider.name;
 
-                if (name == "Pause")
+                if (hitName == "Pause")
                 {
 
                 }

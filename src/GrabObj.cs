@@ -30,13 +30,11 @@ public class GrabObj : MonoBehaviour
 			RaycastHit hit;
 			if(Physics.Raycast(ray, out hit, 1000))
 			{
-				Collider coll = hit.collider;
-				string collname = coll.name;
 				// Uses the bomb's current depth in front of the camera, so it jumps to the touch
 				// point without moving nearer or farther.
-				Vector3 vec3 = Cam.transform.InverseTransformPoint(Bomb.transform.position);
+				Vector3 bombInCameraSpace = Cam.transform.InverseTransformPoint(Bomb.transform.position);
 				print(hit.collider.name);
-				Bomb.transform.position = Cam.ScreenToWorldPoint(new Vector3(finger.position.x,finger.position.y,vec3.z));
+				Bomb.transform.position = Cam.ScreenToWorldPoint(new Vector3(finger.position.x,finger.position.y,bombInCameraSpace.z));
 			}
 		}
 		}

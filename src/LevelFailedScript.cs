@@ -24,23 +24,22 @@ public class LevelFailedScript : MonoBehaviour {
             if (Physics.Raycast(ray, out hit))
             {
                 Debug.DrawLine(transform.position, ray.direction * 1000, Color.yellow);
-                Collider coll = hit.collider;
-                string name = coll.name;
+                string hitName = hit.collider.name;
 
-                if (name == "Retry")
+                if (hitName == "Retry")
                 {
 
                     BaseToSound.SendMessage("PlayPauseSound");
                     LevelFailed.SetActive(false);
                 }
 
-                else if (name == "Home")
+                else if (hitName == "Home")
                 {
                     BaseToSound.SendMessage("PlayPauseSound");
                     Invoke("HomeAfterSound", 0.2f);
                 }
 
-                else if (name == "More")
+                else if (hitName == "More")
                 {
                     BaseToSound.SendMessage("PlayPauseSound");
                     Invoke("MoreAfterSound", 0.2f);

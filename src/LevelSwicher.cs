@@ -16,10 +16,10 @@ public class LevelSwicher : MonoBehaviour {
 	
 	void TouchInput() {
 		
-		int i = PRIDALIN.InputX.touchCount;
+		int touchCount = PRIDALIN.InputX.touchCount;
 	
-		for (int a= 0; a < i; a++) {   
-			Touch touch = Input.GetTouch(a);
+		for (int i= 0; i < touchCount; i++) {   
+			Touch touch = Input.GetTouch(i);
 			
 			if(touch.phase == TouchPhase.Began) {
 				Ray ray = MainCam.ScreenPointToRay(touch.position);
@@ -27,8 +27,7 @@ public class LevelSwicher : MonoBehaviour {
 				RaycastHit hit;
   				if (Physics.Raycast(ray, out hit, 1000))
   				{
-	    			Collider got = hit.collider;
-					switch(got.name) {
+					switch(hit.collider.name) {
 					case "Next":
 						if(index < 2) {
 							index++;
@@ -63,8 +62,7 @@ public class LevelSwicher : MonoBehaviour {
 			
 			if (Physics.Raycast (ray, out hit)) { 
 			    Debug.DrawLine (transform.position, ray.direction * 1000, Color.yellow);
-				Collider got = hit.collider;
-				switch(got.name) {
+				switch(hit.collider.name) {
 				case "Next":
 					GetComponent<AudioSource>().PlayOneShot(PlaySound);
 					break;

@@ -23,10 +23,9 @@ public class NewClick : MonoBehaviour
 			RaycastHit hit;
 			if (Physics.Raycast (Camera.main.ScreenPointToRay (InputX.mousePosition), out hit,100)) 
 			{
-				Collider Coll = hit.collider;
-				string objName = Coll.name;
-				print(objName);
-				Coll.SendMessage("ClickEffect");
+				Collider hitCollider = hit.collider;
+				print(hitCollider.name);
+				hitCollider.SendMessage("ClickEffect");
 			}
 		}
 	}

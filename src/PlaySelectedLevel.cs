@@ -23,22 +23,22 @@ public class PlaySelectedLevel : MonoBehaviour {
 
 	void TouchInput(){
 		int count = PRIDALIN.InputX.touchCount;
-		for( int f = 0; f < count; f++ )
+		for( int i = 0; i < count; i++ )
 		{
-			Touch touch = Input.GetTouch( f );
+			Touch touch = Input.GetTouch( i );
 
 			if(touch.phase == TouchPhase.Began){
 				Ray myray =Cam.ScreenPointToRay(touch.position); 
 				RaycastHit hitinfo;
 				if(Physics.Raycast(myray,out hitinfo,1000f)){
 				
-					Collider c = hitinfo.collider;
-					string str = c.name;
-					print(str);
-					LevelToPlay = str;
+					Collider hitCollider = hitinfo.collider;
+					string hitName = hitCollider.name;
+					print(hitName);
+					LevelToPlay = hitName;
 					LevelToPlay2 = LevelToPlay;
 
-					if(str!="Next" && str!="Previous" && str!="BackToHome"){
+					if(hitName!="Next" && hitName!="Previous" && hitName!="BackToHome"){
 						FaderObj.SendMessage ("FIn");
 						Invoke ("NowStart", 1f);
 						gameObject.SendMessage ("DisableCollider");
@@ -58,15 +58,15 @@ public class PlaySelectedLevel : MonoBehaviour {
 
 			if (Physics.Raycast (myray, out hitinfo)) {
 				Debug.DrawLine (transform.position, myray.direction * 1000, Color.yellow);
-				Collider c = hitinfo.collider;
-				string str = c.name;	
+				Collider hitCollider = hitinfo.collider;
+				string hitName = hitCollider.name;	
 
-				LevelToPlay = str;
+				LevelToPlay = hitName;
 				LevelToPlay2 = LevelToPlay;
-				print (str);
+				print (hitName);
 
-				if(str!="Next" && str!="Previous" && str!="BackToHome"){
-					c.SendMessage ("ChangeColor", SendMessageOptions.DontRequireReceiver);
+				if(hitName!="Next" && hitName!="Previous" && hitName!="BackToHome"){
+					hitCollider.SendMessage ("ChangeColor", SendMessageOptions.DontRequireReceiver);
 				}
 
 			}
@@ -81,12 +81,12 @@ public class PlaySelectedLevel : MonoBehaviour {
 
 			if (Physics.Raycast (myray, out hitinfo)) {
 				Debug.DrawLine (transform.position, myray.direction * 1000, Color.yellow);
-				Collider c = hitinfo.collider;
-				string str2 = c.name;
-				print ("up : " + str2);
-				if (str2 == LevelToPlay) {
-					print ("up : " + str2);
-					c.SendMessage ("ResetColor", SendMessageOptions.DontRequireReceiver);
+				Collider hitCollider = hitinfo.collider;
+				string hitName = hitCollider.name;
+				print ("up : " + hitName);
+				if (hitName == LevelToPlay) {
+					print ("up : " + hitName);
+					hitCollider.SendMessage ("ResetColor", SendMessageOptions.DontRequireReceiver);
 				}
 
 			}

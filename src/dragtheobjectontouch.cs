@@ -19,15 +19,15 @@ public Vector2 realworldposition;
 	
 		if(InputX.touchCount > 0)
 		{
-		foreach(Touch tctouch in InputX.touches)
+		foreach(Touch touch in InputX.touches)
 			{
 				
-			if(tctouch.phase == TouchPhase.Moved)
+			if(touch.phase == TouchPhase.Moved)
 				{	
-					debugtext.text = tctouch.position.ToString();
+					debugtext.text = touch.position.ToString();
 					// Only x and y of the world point are used, and the object keeps its own z.
 					// With several moving fingers the last one in the loop wins.
-					realworldposition = Camera.main.ScreenToWorldPoint(tctouch.position);
+					realworldposition = Camera.main.ScreenToWorldPoint(touch.position);
 					dragobject.transform.position = new Vector3(realworldposition.x,realworldposition.y,dragobject.transform.position.z);
 				}
 			

@@ -38,16 +38,16 @@ public class t2 : MonoBehaviour {
 
                 Vector3 currentTouchPosOnZPlane = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, hitDistance));
 
-                Vector3 TPos1 = transform.position;
-                TPos1.x = currentTouchPosOnZPlane.x;
-                TPos1.z = currentTouchPosOnZPlane.z;
+                Vector3 targetPos = transform.position;
+                targetPos.x = currentTouchPosOnZPlane.x;
+                targetPos.z = currentTouchPosOnZPlane.z;
 
                 // Moves by the finger's offset since the drag began, not to the finger, and keeps
                 // Y. With a start x of 2 and a touch x going from 1 to 1.5, the item goes to x
                 // 2.5.
-                TPos1.x = startItemPosition.x + (currentTouchPosOnZPlane.x - startTouchPos.x);
-                TPos1.z = startItemPosition.z + (currentTouchPosOnZPlane.z - startTouchPos.z);
-                transform.position = TPos1;
+                targetPos.x = startItemPosition.x + (currentTouchPosOnZPlane.x - startTouchPos.x);
+                targetPos.z = startItemPosition.z + (currentTouchPosOnZPlane.z - startTouchPos.z);
+                transform.position = targetPos;
             }
         }
         else

@@ -42,9 +42,7 @@ void Tch()
             if (Physics.Raycast(ray, out hit))
             {
                 Debug.DrawLine(transform.position, ray.direction  * 1000f, Color.yellow);
-                Collider coll = hit.collider;
-                string SelectBall = coll.name;
-                switch (SelectBall)
+                switch (hit.collider.name)
                 {
                     case "Cube":
                         isPicked = true;

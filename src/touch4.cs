@@ -46,9 +46,9 @@ public class touch4 : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 newvect = new Vector3(InputX.mousePosition.x, InputX.mousePosition.y, screenPoint.z);
+        Vector3 curScreenPoint = new Vector3(InputX.mousePosition.x, InputX.mousePosition.y, screenPoint.z);
 
-        Vector3 curPosition = cam.ScreenToWorldPoint(newvect);
+        Vector3 curPosition = cam.ScreenToWorldPoint(curScreenPoint);
 
         // The item keeps the offset from the cursor that it had on press, at the depth recorded then.
         transform.position = curPosition + offset;
