@@ -140,10 +140,10 @@ public class LevelFinishTracking : MonoBehaviour
 
 
     // This is to increment the score.
-    void ScoreIncreased(int ScoreR)
+    void ScoreIncreased(int points)
     {
         TempScore = score;
-        score = score + ScoreR;
+        score = score + points;
         FinalScore = score;
         FakeIncrement();
         PowerAwrd();
@@ -157,9 +157,9 @@ public class LevelFinishTracking : MonoBehaviour
         }
     }
 
-    void ChangeScoreAndGetBouns(int FinalABonus)
+    void ChangeScoreAndGetBouns(int scoreWithBonus)
     {
-        score = FinalABonus;
+        score = scoreWithBonus;
         PowerAwrd();
     }
 

@@ -124,7 +124,7 @@ public class TouchToKill : MonoBehaviour {
   {
       if (Ztag == "Zombies")
       {
-        CanIncre = (true);
+        CanIncre = true;
       }
       
 
@@ -148,97 +148,97 @@ public class TouchToKill : MonoBehaviour {
 
    void ResetLiveZombie(string Zname){
 
-       GameObject KilledZ = GameObject.Find(Zname);
+       GameObject zombie = GameObject.Find(Zname);
 
        int Index = Random.Range(0, 7);
-       KilledZ.transform.position = SpawnPoints[Index].transform.position;
+       zombie.transform.position = SpawnPoints[Index].transform.position;
 
    }
     
    void ResetDeadZombie(string Zname) {
-       GameObject KilledZ = GameObject.Find(Zname);
+       GameObject zombie = GameObject.Find(Zname);
 
        if (Zname == "boy1")
         {
-            KilledZ.transform.position = SpawnPoints[0].transform.position;
+            zombie.transform.position = SpawnPoints[0].transform.position;
         }
 
        else if (Zname == "women2")
        {
-           KilledZ.transform.position = SpawnPoints[0].transform.position;
+           zombie.transform.position = SpawnPoints[0].transform.position;
        }
 
        else if (Zname == "boy2")
         {
-            KilledZ.transform.position = SpawnPoints[1].transform.position;
+            zombie.transform.position = SpawnPoints[1].transform.position;
         }
         else if (Zname == "Civiloun1")
         {
-            KilledZ.transform.position = SpawnPoints[2].transform.position;
+            zombie.transform.position = SpawnPoints[2].transform.position;
         }
         else if (Zname == "Civiloun2")
         {
-            KilledZ.transform.position = SpawnPoints[6].transform.position;
+            zombie.transform.position = SpawnPoints[6].transform.position;
         }
         else if (Zname == "girl1")
         {
-            KilledZ.transform.position = SpawnPoints[4].transform.position;
+            zombie.transform.position = SpawnPoints[4].transform.position;
         }
         else if (Zname == "girl2")
         {
-            KilledZ.transform.position = SpawnPoints[5].transform.position;
+            zombie.transform.position = SpawnPoints[5].transform.position;
         }
         else if (Zname == "man2")
         {
-            KilledZ.transform.position = SpawnPoints[3].transform.position;
+            zombie.transform.position = SpawnPoints[3].transform.position;
         }
         else if (Zname == "women1")
         {
-            KilledZ.transform.position = SpawnPoints[7].transform.position;
+            zombie.transform.position = SpawnPoints[7].transform.position;
         }
     }
 
    void ResetLiveZombies(string Zname)
     {
-        GameObject KilledZ = GameObject.Find(Zname);
+        GameObject zombie = GameObject.Find(Zname);
 
         if (Zname == "boy1")
         {
-            KilledZ.transform.position = SpawnPoints[0].transform.position;
+            zombie.transform.position = SpawnPoints[0].transform.position;
         }
 
         else if (Zname == "women2")
         {
-            KilledZ.transform.position = SpawnPoints[0].transform.position;
+            zombie.transform.position = SpawnPoints[0].transform.position;
         }
 
         else if (Zname == "boy2")
         {
-            KilledZ.transform.position = SpawnPoints[1].transform.position;
+            zombie.transform.position = SpawnPoints[1].transform.position;
         }
         else if (Zname == "Civiloun1")
         {
-            KilledZ.transform.position = SpawnPoints[2].transform.position;
+            zombie.transform.position = SpawnPoints[2].transform.position;
         }
         else if (Zname == "Civiloun2")
         {
-            KilledZ.transform.position = SpawnPoints[6].transform.position;
+            zombie.transform.position = SpawnPoints[6].transform.position;
         }
         else if (Zname == "girl1")
         {
-            KilledZ.transform.position = SpawnPoints[4].transform.position;
+            zombie.transform.position = SpawnPoints[4].transform.position;
         }
         else if (Zname == "girl2")
         {
-            KilledZ.transform.position = SpawnPoints[5].transform.position;
+            zombie.transform.position = SpawnPoints[5].transform.position;
         }
         else if (Zname == "man2")
         {
-            KilledZ.transform.position = SpawnPoints[3].transform.position;
+            zombie.transform.position = SpawnPoints[3].transform.position;
         }
         else if (Zname == "women1")
         {
-            KilledZ.transform.position = SpawnPoints[7].transform.position;
+            zombie.transform.position = SpawnPoints[7].transform.position;
         }
 
     }
@@ -254,9 +254,9 @@ public class TouchToKill : MonoBehaviour {
 
         CurrentLEvelString = PlaySelectedLevel.LevelToPlay2;
 
-       string NoLeveleString = CurrentLEvelString.Substring(5);
+       string levelNumberText = CurrentLEvelString.Substring(5);
 
-       currnetLevelNo = int.Parse(NoLeveleString);
+       currnetLevelNo = int.Parse(levelNumberText);
        setkillLimitLevel = killToLevelComplete[currnetLevelNo - 1];
        
   
@@ -307,16 +307,16 @@ public class TouchToKill : MonoBehaviour {
            
           if (!IsNextLevelUnlocked)
           {
-              string HasLevelInfo1 = "Level" + currnetLevelNo + "#";
-              string HasLevelInfo = "Level" + currnetLevelNo + "HighScore";
-              PlayerPrefs.SetInt(HasLevelInfo, 0);
+              string unlockedLevelEntry = "Level" + currnetLevelNo + "#";
+              string highScoreKey = "Level" + currnetLevelNo + "HighScore";
+              PlayerPrefs.SetInt(highScoreKey, 0);
               PlayerPrefs.Save();
 
-              string SaveinNextLevelString = SavedString + HasLevelInfo1;
+              string SaveinNextLevelString = SavedString + unlockedLevelEntry;
                 PlayerPrefs.SetString("SavedLevel", SaveinNextLevelString);
                 PlayerPrefs.Save();
                 print("Final " + PlayerPrefs.GetString("SavedLevel"));
-                  print("==>" + HasLevelInfo + "--" + PlayerPrefs.GetInt(HasLevelInfo));
+                  print("==>" + highScoreKey + "--" + PlayerPrefs.GetInt(highScoreKey));
           }
      
         

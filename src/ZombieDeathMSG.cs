@@ -93,18 +93,18 @@ public class ZombieDeathMSG : MonoBehaviour {
 	/// </summary>
 	void EvenManager ()
 	{
-		Vector3 bin = Vector3.zero;
+		Vector3 angles = Vector3.zero;
 		if (this.gameObject.name == "girl1") 
 		{
 			if(TouchToKill.currentLevelNo2>1 && TouchToKill.currentLevelNo2<16)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 
 			}
 		}
@@ -113,37 +113,37 @@ public class ZombieDeathMSG : MonoBehaviour {
 
 			if(TouchToKill.currentLevelNo2>15 && TouchToKill.currentLevelNo2<31)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 			}
 		}
 		if (this.gameObject.name == "girl2") {
 			if(TouchToKill.currentLevelNo2>30 && TouchToKill.currentLevelNo2<46)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 			}
 		}
 		if (this.gameObject.name == "Civiloun2") {
 			if(TouchToKill.currentLevelNo2>45 && TouchToKill.currentLevelNo2<61)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 			}
 		}
 	}
@@ -154,18 +154,18 @@ public class ZombieDeathMSG : MonoBehaviour {
 	/// </summary>
 	void OddManager ()
 	{
-		Vector3 bin = Vector3.zero;
+		Vector3 angles = Vector3.zero;
 		if (this.gameObject.name == "man2") 
 		{
 			if(TouchToKill.currentLevelNo2>1 && TouchToKill.currentLevelNo2<21)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 				
 			}
 		}	
@@ -173,13 +173,13 @@ public class ZombieDeathMSG : MonoBehaviour {
 		{
 			if(TouchToKill.currentLevelNo2>20 && TouchToKill.currentLevelNo2<41)
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			}
 			else
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 				
 			}
 		}
@@ -187,13 +187,13 @@ public class ZombieDeathMSG : MonoBehaviour {
 		{
 			if (TouchToKill.currentLevelNo2 > 40 && TouchToKill.currentLevelNo2 < 61) 
 			{
-				bin.y = 165;
-				transform.localEulerAngles = bin;
+				angles.y = 165;
+				transform.localEulerAngles = angles;
 			} 
 			else 
 			{
-				bin.y = 180;
-				transform.localEulerAngles = bin;
+				angles.y = 180;
+				transform.localEulerAngles = angles;
 				
 			}
 		}

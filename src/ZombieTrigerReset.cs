@@ -17,16 +17,16 @@ public class ZombieTrigerReset : MonoBehaviour {
 	/// </summary>
 	void ChangeRoationToRight ()
 	{
-		Vector3 bin =Vector3.zero;
-		bin.y=165;
-		    transform.localEulerAngles=bin;
+		Vector3 angles =Vector3.zero;
+		angles.y=165;
+		    transform.localEulerAngles=angles;
 	}
 
 	void ChangeLRoationToLeft ()
 	{
-		Vector3 bin = Vector3.zero;
-		bin.y = 195;
-	    transform.localEulerAngles=bin;
+		Vector3 angles = Vector3.zero;
+		angles.y = 195;
+	    transform.localEulerAngles=angles;
 	}
 
 	/// <summary>
