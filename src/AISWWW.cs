@@ -22,7 +22,7 @@ public class AISWWW
 		{
 				// Every constructor ensures the cache folder exists before any request can read or
 				// write it.
-				CreateCacheDirectoryIfNotExit ();
+				CreateCacheDirectoryIfNotExist ();
 
 				m_url = url;
 				m_version = version;
@@ -32,7 +32,7 @@ public class AISWWW
 
 		public AISWWW (string url, string version = "1")
 		{
-				CreateCacheDirectoryIfNotExit ();
+				CreateCacheDirectoryIfNotExist ();
 		
 				m_url = url;
 				m_version = version;
@@ -42,7 +42,7 @@ public class AISWWW
 
 		public AISWWW (string url, WWWForm form, string version = "1")
 		{
-				CreateCacheDirectoryIfNotExit ();
+				CreateCacheDirectoryIfNotExist ();
 	
 				m_url = url;
 				m_version = version;
@@ -52,7 +52,7 @@ public class AISWWW
 
 		public AISWWW (string url, WWWForm form, Dictionary<string, string> headers, string version = "1")
 		{
-				CreateCacheDirectoryIfNotExit ();
+				CreateCacheDirectoryIfNotExist ();
 
 				m_url = url;
 				m_version = version;
@@ -62,7 +62,7 @@ public class AISWWW
 
 		public static string GetPathOfCache ()
 		{
-				CreateCacheDirectoryIfNotExit ();
+				CreateCacheDirectoryIfNotExist ();
 				return PathOfCache;
 		}
 
@@ -70,7 +70,7 @@ public class AISWWW
 		/// Runs only once per session; after that the cached path is reused without checking the
 		/// folder again.
 		/// </summary>
-		private static void CreateCacheDirectoryIfNotExit ()
+		private static void CreateCacheDirectoryIfNotExist ()
 		{
 				if (string.IsNullOrEmpty (PathOfCache)) {
 						PathOfCache = Application.persistentDataPath + "/AISWWWCache/";
@@ -91,15 +91,15 @@ public class AISWWW
 		{
 				#region COROUTINE
 	
-				AISWWWRoutines.Instance.Process (this, (m_error, m_bytes) => {
+				AISWWWRoutines.Instance.Process (this, (loadError, loadedBytes) => {
 						if (onLoaded != null) {
-								if (!string.IsNullOrEmpty (m_error)) {
-										error = m_error;
+								if (!string.IsNullOrEmpty (loadError)) {
+										error = loadError;
 										text = null;
 										bytes = null;
 								} else {
 										error = null;
-										bytes = m_bytes;
+										bytes = loadedBytes;
 										// The bytes are always decoded as UTF-8, even when the
 										// content is binary.
 										text = Encoding.UTF8.GetString (bytes);
@@ -183,36 +183,36 @@ public class AISWWW
 						}
 						#endregion
 
-						WWW m_www = null;
+						WWW request = null;
 						if (www.m_headers == null && www.m_formData == null) {
-								m_www = new WWW (www.m_url);
+								request = new WWW (www.m_url);
 						} else if (www.m_headers == null && www.m_formData != null) {
-								m_www = new WWW (www.m_url, www.m_formData);
+								request = new WWW (www.m_url, www.m_formData);
 						} else if (www.m_headers != null) {
-								m_www = new WWW (www.m_url, www.m_formData, www.m_headers);
+								request = new WWW (www.m_url, www.m_formData, www.m_headers);
 						}
 
-						while (!m_www.isDone) {
-								www.progress = m_www.progress;
+						while (!request.isDone) {
+								www.progress = request.progress;
 								yield return null;
 						}
 
-						if (!string.IsNullOrEmpty (m_www.error)) {
+						if (!string.IsNullOrEmpty (request.error)) {
 								// Failed responses are never written to the cache.
-								onProcessDone (m_www.error, null);
+								onProcessDone (request.error, null);
 						} else {
 								#region CACHE
 
-								onProcessDone (null, m_www.bytes);
+								onProcessDone (null, request.bytes);
 				
 				
 								// Written after the callback returns, so if the callback throws,
 								// the file is not cached.
-								File.WriteAllBytes (fileName, m_www.bytes);
+								File.WriteAllBytes (fileName, request.bytes);
 				
 								#endregion
 						}
-						m_www.Dispose ();
+						request.Dispose ();
 				}
 		
 				#endregion

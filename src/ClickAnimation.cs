@@ -6,7 +6,7 @@ public class ClickAnimation : MonoBehaviour
     /// Renderer.material gives this renderer its own material copy, so colour changes affect only
     /// this button.
     /// </summary>
-    Material sharedMaterial;
+    Material material;
     TextMesh LevelText;
     public Vector3 LocalScl;
     public Vector3 NewScl;
@@ -14,7 +14,7 @@ public class ClickAnimation : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        sharedMaterial = GetComponent<Renderer>().material;
+        material = GetComponent<Renderer>().material;
         // The scale captured at start is the size DefaultSetting restores.
         LocalScl = transform.localScale;
         DefaultSetting();
@@ -23,13 +23,13 @@ public class ClickAnimation : MonoBehaviour
     void DefaultSetting()
     {
         // The idle state is mid grey at the original scale.
-        sharedMaterial.color = new Color(0.5f, 0.5f, 0.5f, 1f);
+        material.color = new Color(0.5f, 0.5f, 0.5f, 1f);
         transform.localScale = LocalScl;
     }
 
     void ClickEffect()
     {
-        sharedMaterial.color = new Color(1f, 1f, 1f, 1f);
+        material.color = new Color(1f, 1f, 1f, 1f);
 
         SizeVariation();
         // Adds to the current scale, so clicks without a reset keep growing it. In scene 1 a scale

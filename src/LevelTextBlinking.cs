@@ -1,13 +1,13 @@
 using UnityEngine;
 
 public class LevelTextBlinking : MonoBehaviour {
-	Material sharedMaterial;
+	Material material;
 	// Use this for initialization
 	void Start ()
 	{
 		// Renderer.material gives this renderer its own copy, so the blinking affects no other
 		// object.
-		sharedMaterial = GetComponent<Renderer>().material;
+		material = GetComponent<Renderer>().material;
 		DefaultSetting2();
 	}
 	
@@ -17,7 +17,7 @@ public class LevelTextBlinking : MonoBehaviour {
 
 	void DefaultSetting2() 
 	{
-		sharedMaterial.color = new Color(0.5f, 0.5f, 0.5f, 1f);
+		material.color = new Color(0.5f, 0.5f, 0.5f, 1f);
 		// The two methods invoke each other, switching between grey and white every 0.5 s.
 		Invoke("ClickEffect2", 0.5f);
 	}
@@ -25,7 +25,7 @@ public class LevelTextBlinking : MonoBehaviour {
 	{
 		try
 		{
-			sharedMaterial.color = new Color(1f, 1f, 1f, 1f);
+			material.color = new Color(1f, 1f, 1f, 1f);
 		}
 		catch
 		{}

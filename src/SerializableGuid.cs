@@ -21,8 +21,7 @@ public class SerializableGuid
 
 		public static SerializableGuid NewGuid ()
 		{
-				SerializableGuid guid = new SerializableGuid (System.Guid.NewGuid ());
-				return guid;
+				return new SerializableGuid (System.Guid.NewGuid ());
 		}
 
 		public string GetString ()
@@ -35,13 +34,13 @@ public class SerializableGuid
 
 		public override int GetHashCode ()
 		{
-				int i = 0;
+				int hash = 0;
 				foreach (byte b in this.m_GuidBytes) {
-						// Evaluated as (i * 31) ^ b. Overflow wraps, because the code is unchecked
+						// Evaluated as (hash * 31) ^ b. Overflow wraps, because the code is unchecked
 						// by default.
-						i = i * 31 ^ (int)b;
+						hash = hash * 31 ^ b;
 				}
-				return i;
+				return hash;
 		}
 
 		public override bool Equals (object obj)
@@ -49,11 +48,11 @@ public class SerializableGuid
 				if (!(obj is SerializableGuid)) {
 						return false;
 				}
-				SerializableGuid guid = obj as SerializableGuid;
+				SerializableGuid other = obj as SerializableGuid;
 				// Assumes both arrays hold the same number of bytes; a null obj already returns
 				// false from the type test.
 				for (int i = 0; i < this.m_GuidBytes.Length; i++) {
-						if (this.m_GuidBytes [i] != guid.m_GuidBytes [i]) {
+						if (this.m_GuidBytes [i] != other.m_GuidBytes [i]) {
 								return false;
 						}
 				}

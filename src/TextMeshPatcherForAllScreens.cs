@@ -3,7 +3,7 @@ using UnityEngine;
 public class TextMeshPatcherForAllScreens : MonoBehaviour {
 	 
 
-    float IdealScreenWeight = 2000;
+    float IdealScreenWidth = 2000;
 
    
 }

@@ -37,9 +37,7 @@ public class fader : MonoBehaviour
 	{
 		for(float t = 0.0f; t < TimeToFade; t += Time.deltaTime)
 		{
-			float t0 = 0.0f;
-			t0 = 	t/TimeToFade;
-			print("t: " + t0);
+			print("t: " + t/TimeToFade);
 		}
 	}
 	/// <summary>

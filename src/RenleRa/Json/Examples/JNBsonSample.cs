@@ -43,19 +43,19 @@ namespace RenleRa.Json.Examples
 	
 						//Read Sample
 
-						JNSimpleObjectModel jsonObject;
+						JNSimpleObjectModel deserializedObject;
 		
 						using (MemoryStream ms = new MemoryStream(byteArray))
 						{
 								using (BsonReader reader = new BsonReader(ms))
 								{
 									JsonSerializer serializer = new JsonSerializer();
-									jsonObject = serializer.Deserialize<JNSimpleObjectModel>(reader);
+									deserializedObject = serializer.Deserialize<JNSimpleObjectModel>(reader);
 								}
 						}
 		
-						if (jsonObject != null)
-								Debug.Log (jsonObject.StringValue);
+						if (deserializedObject != null)
+								Debug.Log (deserializedObject.StringValue);
 				}
 		}
 }
