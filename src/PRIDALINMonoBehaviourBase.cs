@@ -1,20 +1,20 @@
 using UnityEngine;
 
 //PRIDALIN_MonobehaviourBase
-public partial class PRIDALINMonoBehaviourBase : MonoBehaviour {
+public class PRIDALINMonoBehaviourBase : MonoBehaviour {
     /// <summary>
     /// For Getting gameobject
     /// </summary>
     [HideInInspector]
     public GameObject m_GameObject {
         get {
-            if (__gameobject == null) {
-                __gameobject = gameObject;
+            if (cachedGameObject == null) {
+                cachedGameObject = gameObject;
             }
-            return __gameobject;
+            return cachedGameObject;
         }
     }
-    private GameObject __gameobject;
+    private GameObject cachedGameObject;
 
     /// <summary>
     /// For getting Transform
@@ -22,13 +22,13 @@ public partial class PRIDALINMonoBehaviourBase : MonoBehaviour {
     [HideInInspector]
     public Transform m_Transform {
         get {
-            if (__transform == null) {
-                __transform = transform;
+            if (cachedTransform == null) {
+                cachedTransform = transform;
             }
-            return __transform;
+            return cachedTransform;
         }
     }
-    private Transform __transform = null;
+    private Transform cachedTransform = null;
 
     /// <summary>
     /// To get RigidBody
@@ -36,13 +36,13 @@ public partial class PRIDALINMonoBehaviourBase : MonoBehaviour {
     [HideInInspector]
     public Rigidbody m_Rigidbody {
         get {
-            if (__rigidbody == null) {
-                __rigidbody = GetComponent<Rigidbody>();
+            if (cachedRigidbody == null) {
+                cachedRigidbody = GetComponent<Rigidbody>();
             }
-            return __rigidbody;
+            return cachedRigidbody;
         }
     }
-    private Rigidbody __rigidbody = null;
+    private Rigidbody cachedRigidbody = null;
 
     /// <summary>
     /// To Collider
@@ -50,13 +50,13 @@ public partial class PRIDALINMonoBehaviourBase : MonoBehaviour {
     [HideInInspector]
     public Collider m_Collider {
         get {
-            if (__collider == null) {
-                __collider = GetComponent<Collider>();
+            if (cachedCollider == null) {
+                cachedCollider = GetComponent<Collider>();
             }
-            return __collider;
+            return cachedCollider;
         }
     }
-    private Collider __collider;
+    private Collider cachedCollider;
 
     public void AssignParent(Transform p) {
         m_Transform.parent = p;
