@@ -27,19 +27,19 @@ public class PRIDALIN_Reposition : MonoBehaviour
 				screen_height = Screen.height;
 				
 				pos = centerOfViewTransform.InverseTransformPoint (_transform.position);
-				float curent_device_Aspect = screen_width / screen_height;
+				float screenAspect = screen_width / screen_height;
 				
 				// Scales the horizontal offset from the view centre by the aspect ratio. Example:
 				// on a 16:9 landscape screen (1.778), x grows by 1.778 / 1.333 ≈ 1.33.
-				pos.x = curent_device_Aspect * ((pos.x) / (Reference_Aspect));
+				pos.x = screenAspect * ((pos.x) / (Reference_Aspect));
 				_transform.position = centerOfViewTransform.TransformPoint (pos);
 				
-				float curret_device_aspect = Camera.main.aspect;
+				float cameraAspect = Camera.main.aspect;
 		
 				// Scale only shrinks, and only on screens narrower than the reference. Example:
 				// aspect 1.25 against 1.333 gives a factor of 0.9375.
-				if (curret_device_aspect < Reference_Aspect) {
-						float ScaleFactor = curret_device_aspect / Reference_Aspect;
+				if (cameraAspect < Reference_Aspect) {
+						float ScaleFactor = cameraAspect / Reference_Aspect;
 						transform.localScale = transform.localScale * ScaleFactor;
 				}
 		}

@@ -25,15 +25,14 @@ namespace PRIDALIN.Ads
 
 		public static AdMobSettings GetInstance ()
 		{
-			TextAsset ts = Resources.Load<TextAsset> (pathOfAdData);
-			if (ts) {				
+			TextAsset settingsAsset = Resources.Load<TextAsset> (pathOfAdData);
+			if (settingsAsset) {				
 				// The resource text is Base64-decoded twice before it is parsed as JSON.
-				return JsonConvert.DeserializeObject <AdMobSettings> (ts.text.DecodeBase64String().DecodeBase64String());
+				return JsonConvert.DeserializeObject <AdMobSettings> (settingsAsset.text.DecodeBase64String().DecodeBase64String());
 			} else {
 				// With no resource, the field initialisers apply, and both locations are 0
 				// (bottom).
-				AdMobSettings ams = new AdMobSettings ();
-				return ams;
+				return new AdMobSettings ();
 			}
 		}
 	}

@@ -106,7 +106,7 @@ namespace PRIDALIN.Ads
 			this.interstitialData = interstitialData;
 			// refreshRate is in milliseconds, e.g. 30000 gives a delay of 30 seconds. A negative
 			// rate makes the delay negative, which turns off throttling in StartInterstitial.
-			InterstitialDelay =(float) interstitialData.refreshRate * 0.001f /*seconds*/;
+			InterstitialDelay = interstitialData.refreshRate * 0.001f /*seconds*/;
 			// Starting at negative infinity lets the first interstitial pass the delay check
 			// whatever Time.time is.
 			m_lastImpressionTime = float.NegativeInfinity;
@@ -175,10 +175,9 @@ namespace PRIDALIN.Ads
 			// CameraViewPort is the banner height as a fraction of the screen. For example, a 100
 			// px banner on a 1920 px screen gives about 0.052, and setShrinkedViewport lifts each
 			// camera's rect by that much (or lowers it, for a top banner).
-			float banner_height = BannerAdBridge.Call<float> ("GetSamrtBannerHeight");
+			float bannerHeight = BannerAdBridge.Call<float> ("GetSamrtBannerHeight");
 
-			float bannerHeightRatio_1 = banner_height / Screen.height;
-			CameraViewPort = bannerHeightRatio_1; 
+			CameraViewPort = bannerHeight / Screen.height;
 		}
 
 

@@ -66,10 +66,10 @@ namespace PRIDALIN.Button
 		{
 			if (action != null)
 				action ();
-			else if (action1 != null)
-				action1 (actionIntArg);
-			else if (action2 != null)
-				action2 (actionStrArg);
+			else if (intAction != null)
+				intAction (actionIntArg);
+			else if (stringAction != null)
+				stringAction (actionStrArg);
 			else if (argType == ARGTYPE.Integer)
 				reference.SendMessage (method, actionIntArg);
 			else
@@ -86,8 +86,8 @@ namespace PRIDALIN.Button
 		[HideInInspector]
 		public ARGTYPE argType;
 
-		private System.Action<int> action1;
-		private System.Action<string> action2;
+		private System.Action<int> intAction;
+		private System.Action<string> stringAction;
 		private System.Action action;
 
 		public void SetAction(System.Action a){
@@ -95,11 +95,11 @@ namespace PRIDALIN.Button
 		}
 
 		public void SetAction(System.Action<int> a){
-			action1 = a;
+			intAction = a;
 		}
 
 		public void SetAction(System.Action<string> a){
-			action2 = a;
+			stringAction = a;
 		}
 
 
@@ -131,24 +131,24 @@ namespace PRIDALIN.Button
 	
 		public float EventDelay;
 		bool wasDown;
-		float timer;
+		float scaleFactor;
 	
 		private IEnumerator MouseDown()
 		{
-			for (timer = 1; timer < targetScale; )
+			for (scaleFactor = 1; scaleFactor < targetScale; )
 			{
-				trans.localScale = initialScale * timer;
-				timer += Time.deltaTime * (targetScale * 4);
+				trans.localScale = initialScale * scaleFactor;
+				scaleFactor += Time.deltaTime * (targetScale * 4);
 				yield return 0;
 			}
 		}
 
 		private IEnumerator MouseUp()
 		{
-			for (; timer > 1; )
+			for (; scaleFactor > 1; )
 			{
-				trans.localScale = initialScale * timer;
-				timer -= Time.deltaTime * targetScale * 4;
+				trans.localScale = initialScale * scaleFactor;
+				scaleFactor -= Time.deltaTime * targetScale * 4;
 				yield return 0;
 			}
 			trans.localScale = initialScale;

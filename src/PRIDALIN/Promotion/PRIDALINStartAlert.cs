@@ -239,33 +239,32 @@ namespace PRIDALIN.Promotion
                 PRIDALINAdmanager.Instance.ShowAds(false);
                 
             }
-            catch (Exception e1)
+            catch (Exception e)
             {
-                Debug.Log(e1.Message + "," + e1.StackTrace);
+                Debug.Log(e.Message + "," + e.StackTrace);
                 PRIDALINAdmanager.Instance.ShowAds(true);
                 PRIDALINAdmanager.Instance.ShowBannerAd();
             }
 
         }
 
-        public void SetText(TextMesh txtMesh, float TextMaxLength)
+        public void SetText(TextMesh textMesh, float TextMaxLength)
         {
-            TextMesh tx = txtMesh;
-            string str = tx.text.ToString();
-            string[] strr = str.Split(' ');
+            string str = textMesh.text;
+            string[] words = str.Split(' ');
             string NewText = string.Empty;
-            for (int i = 0; i < strr.Length; i++)
+            for (int i = 0; i < words.Length; i++)
             {
-                string StrWords = strr[i].Trim();
+                string word = words[i].Trim();
 
-                if (i == 0) { NewText = strr[0]; str = NewText; tx.text = str; }
-                if (i > 0) { NewText = NewText + " " + StrWords; str = NewText; tx.text = str; }
-                float TextWidth = tx.GetComponent<Renderer>().bounds.size.x;
+                if (i == 0) { NewText = words[0]; str = NewText; textMesh.text = str; }
+                if (i > 0) { NewText = NewText + " " + word; str = NewText; textMesh.text = str; }
+                float TextWidth = textMesh.GetComponent<Renderer>().bounds.size.x;
                 if (TextWidth > TextMaxLength)
                 {
-                    NewText = NewText.Substring(0, (NewText.Length - StrWords.Length));
-                    NewText = NewText + "\n" + StrWords;
-                    str = NewText; tx.text = str;
+                    NewText = NewText.Substring(0, (NewText.Length - word.Length));
+                    NewText = NewText + "\n" + word;
+                    str = NewText; textMesh.text = str;
 
                 }
             }
@@ -276,24 +275,24 @@ namespace PRIDALIN.Promotion
             Hex = Hex.Substring(1).ToUpper();
 
             if (Hex == "000") return new Color(0, 0, 0, 1);
-            string valueString = Hex.Substring(0, 2);
+            string redHex = Hex.Substring(0, 2);
 
-            string valueString2 = Hex.Substring(2, 2);
-            string valueString3 = Hex.Substring(4, 2);
+            string greenHex = Hex.Substring(2, 2);
+            string blueHex = Hex.Substring(4, 2);
 
-            Color _32bitColor = Color.white;
-            _32bitColor.r = HexToInt(valueString) / 255.0f;
-            _32bitColor.g = HexToInt(valueString2) / 255.0f;
-            _32bitColor.b = HexToInt(valueString3) / 255.0f;
-            return _32bitColor;
+            Color color = Color.white;
+            color.r = HexToInt(redHex) / 255.0f;
+            color.g = HexToInt(greenHex) / 255.0f;
+            color.b = HexToInt(blueHex) / 255.0f;
+            return color;
         }
 
 
         private int HexToInt(String hex)
         {
-            char val1 = hex[0];
-            char val2 = hex[1];
-            return (HexDigitToInt(val1) * 16) + HexDigitToInt(val2);
+            char highDigit = hex[0];
+            char lowDigit = hex[1];
+            return (HexDigitToInt(highDigit) * 16) + HexDigitToInt(lowDigit);
         }
         private int HexDigitToInt(char hexChar)
         {
