@@ -24,9 +24,9 @@ namespace PRIDALIN
 				[HideInInspector]
 				public AnimationState currentAnimationState;
 		
-				private float idealFrameRate = 0.0416666675f;//1f/24f;
+				private float idealFrameDuration = 1f / 24f;
 				private int indexOfTexture;
-				private float delayBetweenAnimation;
+				private float delayBetweenFrames;
 		
 				public float SpeedMultiplier = 1f; // default the value is 1
 				public float delayBetweenLoop;
@@ -44,11 +44,11 @@ namespace PRIDALIN
 								indexOfTexture = 0;
 					
 								if (doLoopAnimation) {
-										Invoke ("AnimationProcess", delayBetweenAnimation + delayBetweenLoop);
+										Invoke ("AnimationProcess", delayBetweenFrames + delayBetweenLoop);
 								}
 					
 						} else {
-								Invoke ("AnimationProcess", delayBetweenAnimation);
+								Invoke ("AnimationProcess", delayBetweenFrames);
 						}
 				}
 		
@@ -58,9 +58,9 @@ namespace PRIDALIN
 								RevertToInitialState ();
 								// One step per frame at 24 frames a second. Example: SpeedMultiplier
 								// 1 gives 1/24 s per step; a multiplier of 2 halves it.
-								delayBetweenAnimation = idealFrameRate / SpeedMultiplier;
+								delayBetweenFrames = idealFrameDuration / SpeedMultiplier;
 								currentAnimationState = AnimationState.PLAYING;
-								Invoke ("AnimationProcess", delayBetweenAnimation);
+								Invoke ("AnimationProcess", delayBetweenFrames);
 						}
 				}
 		
@@ -77,7 +77,7 @@ namespace PRIDALIN
 						if (currentAnimationState == AnimationState.PAUSED && !IsInvoking ("AnimationProcess")) {
 								// Resuming waits a full delay again; the time already spent in the
 								// paused step is not kept.
-								Invoke ("AnimationProcess", delayBetweenAnimation);
+								Invoke ("AnimationProcess", delayBetweenFrames);
 								currentAnimationState = AnimationState.PLAYING;
 						}
 				}

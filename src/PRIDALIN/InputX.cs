@@ -35,25 +35,25 @@ namespace PRIDALIN {
 		public static InputX Instance {
 			get {
 				if (instance == null) {
-					GameObject new_o = new GameObject ("InputX");
-					new_o.hideFlags = HideFlags.HideInHierarchy;
-					DontDestroyOnLoad (new_o);
-					instance = new_o.AddComponent<InputX> ();
-					GameObject gmObj = GameObject.CreatePrimitive (PrimitiveType.Cube);
-					MousePointerObj = gmObj;
+					GameObject inputXObject = new GameObject ("InputX");
+					inputXObject.hideFlags = HideFlags.HideInHierarchy;
+					DontDestroyOnLoad (inputXObject);
+					instance = inputXObject.AddComponent<InputX> ();
+					GameObject pointerObject = GameObject.CreatePrimitive (PrimitiveType.Cube);
+					MousePointerObj = pointerObject;
 					MousePointerObj.hideFlags = HideFlags.HideInHierarchy;
-					MousePointer = gmObj.transform;
-					Destroy (gmObj.GetComponent<Collider> ());
-					DontDestroyOnLoad (gmObj);
-					Material mtl = new Material (Shader.Find ("Unlit/Transparent"));
-					gmObj.GetComponent<Renderer> ().sharedMaterial = mtl;
+					MousePointer = pointerObject.transform;
+					Destroy (pointerObject.GetComponent<Collider> ());
+					DontDestroyOnLoad (pointerObject);
+					Material pointerMaterial = new Material (Shader.Find ("Unlit/Transparent"));
+					pointerObject.GetComponent<Renderer> ().sharedMaterial = pointerMaterial;
 					MousePointer.position = new Vector3 (0, -10000, 10);
 
-					GameObject gmObjPointerCamera = new GameObject ("pointerCamera");
-					gmObjPointerCamera.hideFlags = HideFlags.HideInHierarchy;
-					DontDestroyOnLoad (gmObjPointerCamera);
-					gmObjPointerCamera.transform.position = new Vector3 (-10000, 100000, -10000);
-					pointerCamera = gmObjPointerCamera.AddComponent<Camera> ();
+					GameObject pointerCameraObject = new GameObject ("pointerCamera");
+					pointerCameraObject.hideFlags = HideFlags.HideInHierarchy;
+					DontDestroyOnLoad (pointerCameraObject);
+					pointerCameraObject.transform.position = new Vector3 (-10000, 100000, -10000);
+					pointerCamera = pointerCameraObject.AddComponent<Camera> ();
 					pointerCamera.farClipPlane = 50;
 					pointerCamera.depth = 99;
 					pointerCamera.clearFlags = CameraClearFlags.Depth;

@@ -62,8 +62,8 @@ namespace PRIDALIN
 						}
 
 						PRIDALINHttpClientMonoBehaviour.Instance.Send (www, 
-																										 (success, error) => {
-																												 // The success argument from Send is ignored; success
+																										 (text, error) => {
+																												 // The text argument from Send is ignored; success
 																												 // here rests on the error alone.
 																												 onResponseResponse (www, null == error);
 																										 });

@@ -10,16 +10,16 @@ namespace PRIDALIN {
 		public static PRIDALINHttpClientMonoBehaviour Instance {
 			get { 
 				if (instance == null) {
-					GameObject new_go = new GameObject ("PRIDALINHttpClientMonoBehaviour");
-					instance = new_go.AddComponent<PRIDALINHttpClientMonoBehaviour> ();
-					PRIDALINHandling.MakeChildOfPRIDALIN (new_go.transform);
-					DontDestroyOnLoad (new_go);
+					GameObject clientObject = new GameObject ("PRIDALINHttpClientMonoBehaviour");
+					instance = clientObject.AddComponent<PRIDALINHttpClientMonoBehaviour> ();
+					PRIDALINHandling.MakeChildOfPRIDALIN (clientObject.transform);
+					DontDestroyOnLoad (clientObject);
 				}
 				return instance;
 			}
 		}
 
-		public delegate void OnWWWDone(string success, string error);
+		public delegate void OnWWWDone(string text, string error);
 
 		public void Send(WWW www, OnWWWDone onWWWDone) {
 			StartCoroutine (

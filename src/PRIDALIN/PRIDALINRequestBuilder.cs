@@ -32,8 +32,7 @@ namespace PRIDALIN {
 			int end = start < 0 ? -1 : src.IndexOf(findto, start + findfrom.Length);
 			
 			if (start < 0 || end < 0) return string.Empty;
-			string result = src.Substring(start + findfrom.Length, end - start - findfrom.Length);
-			return result;
+			return src.Substring(start + findfrom.Length, end - start - findfrom.Length);
 		}
 
 		public static string GetXMLResult(string data, string resultTag) {

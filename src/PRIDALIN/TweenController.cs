@@ -92,18 +92,18 @@ namespace PRIDALIN {
             animationStepXYZ.z = _to.z - _from.z;
         }
 
-        float ChangeToMyFormatFloat(float angleOnly) {
-            if (angleOnly > 180.9f) {
-                angleOnly = angleOnly - 360f;
+        float ToSignedAngle(float angle) {
+            if (angle > 180.9f) {
+                angle = angle - 360f;
             }
-            return angleOnly;
+            return angle;
         }
 
-        Vector3 ChangeToMyFormat(Vector3 angleOnly) {
-            angleOnly.x = ChangeToMyFormatFloat(angleOnly.x);
-            angleOnly.y = ChangeToMyFormatFloat(angleOnly.y);
-            angleOnly.z = ChangeToMyFormatFloat(angleOnly.z);
-            return angleOnly;
+        Vector3 ToSignedAngles(Vector3 angles) {
+            angles.x = ToSignedAngle(angles.x);
+            angles.y = ToSignedAngle(angles.y);
+            angles.z = ToSignedAngle(angles.z);
+            return angles;
         }
 
         /*
@@ -120,10 +120,10 @@ namespace PRIDALIN {
             isAnimationGoingReverse = false;
             switch (animationMode) {
                 case Animation2D.AnimationMode.EulerAngles:
-                    from = ChangeToMyFormat(objTransform.eulerAngles);
+                    from = ToSignedAngles(objTransform.eulerAngles);
                 break;
                 case Animation2D.AnimationMode.LocalEulerAngles:
-                    from = ChangeToMyFormat(objTransform.localEulerAngles);
+                    from = ToSignedAngles(objTransform.localEulerAngles);
                 break;
                 case Animation2D.AnimationMode.Position:
                     from = objTransform.position;
@@ -138,7 +138,7 @@ namespace PRIDALIN {
             switch (animationMode) {
                 case Animation2D.AnimationMode.EulerAngles:
                 case Animation2D.AnimationMode.LocalEulerAngles:
-                    To = ChangeToMyFormat(To);
+                    To = ToSignedAngles(To);
                     break;
             }
 
@@ -180,10 +180,10 @@ namespace PRIDALIN {
             Vector3 currentPosition = Vector3.zero;
             switch (animationMode) {
                 case Animation2D.AnimationMode.EulerAngles:
-                    currentPosition = ChangeToMyFormat(objTransform.eulerAngles);
+                    currentPosition = ToSignedAngles(objTransform.eulerAngles);
                 break;
                 case Animation2D.AnimationMode.LocalEulerAngles:
-                    currentPosition = ChangeToMyFormat(objTransform.localEulerAngles);
+                    currentPosition = ToSignedAngles(objTransform.localEulerAngles);
                 break;
                 case Animation2D.AnimationMode.Position: 
                     currentPosition = objTransform.position;
